@@ -1,0 +1,72 @@
+using System;
+using System.Windows.Forms;
+
+namespace MMOEctypeEditor.CompleteConditionDlgs
+{
+    public partial class DamageConditionDlg : System.Windows.Forms.Form
+    {
+        public DamageConditionDlg()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// åå§åè°ç¨çª"å£CompleteConditionDlg"ï¼ä»¥åè°ç¨å¯¹è¯æ¡Typeç±»å
+        /// </summary>
+        /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
+        public void Init(CompleteConditionDlg parent)
+        {
+            this.parent = parent;
+            type = 1;
+        }
+
+        /// <summary>
+        /// åå§åè°ç¨çª"å£Dlg12"ï¼ä»¥åè°ç¨å¯¹è¯æ¡Typeç±»å
+        /// </summary>
+        /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
+        public void Init(ExecuteObjectDlgs.EventsDlgs.Dlg12 parent)
+        {
+            this.parent = parent;
+            type = 2;
+        }    
+        #region
+        /// <summary>
+        /// åå»»ç¡®å®æé®ï¼æäº¤è¡¥åãæ¡ä»¶çæ°æ®ï¼å³é­è¡¥åãæ¡ä»¶çç¼è¾å¯¹è¯æ¡
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void button1_Click(object sender,EventArgs e)
+        {
+            // Empty or non-numeric text throws FormatException here, before anything reaches the
+            // parent, so no condition is added and Close is skipped.
+            int npcID = Convert.ToInt32(this.text_CharacterID.Text);
+            // Only the three listed labels map to their own sign; any other text, including the
+            // fourth item or an empty box, becomes "!=".
+            string optype = this.comboBox1.Text == "大于" ? ">" : this.comboBox1.Text == "等于" ? "=" : this.comboBox1.Text == "小于" ? "<" : "!=";
+            double v = Convert.ToDouble(this.text_Value.Text);
+            object[] list = new object[] { npcID, optype, v };
+            Config.CompleteConditions cc = Config.CompleteConditions.Create(Config.CompleteConditionType.DAMAGEVALUE, list);
+            // Init must run first: type stays 0 otherwise and falls to the Dlg12 branch.
+            if (type == 1)
+            {
+                (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
+            }
+            else
+            {
+                (this.parent as ExecuteObjectDlgs.EventsDlgs.Dlg12).AddItem(cc);
+            }
+            // Reached only after the parent has taken the condition.
+            this.Close();
+        }
+        /// <summary>
+        /// åå»»åæ¶æé®ï¼å³é­è¡¥åãæ¡ä»¶çç¼è¾å¯¹è¯æ¡
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void button_Cancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,49 @@
+using System.IO;
+
+namespace MMOEctypeEditor.Config
+{
+    /// <summary>
+    /// Fires once the layout with this id has finished. It has no XmlInclude attribute and no
+    /// parameterless constructor, unlike the other conditions.
+    /// </summary>
+    public class LayoutCompletedExecution : ExeCondition
+    {
+        private int id;
+
+        public int Id
+        {
+            get { return id; }
+            set { id = value; }
+        }
+
+        public LayoutCompletedExecution(ExeConditionsType type, object[] objs)
+        {
+            Type = type;
+            Alter(objs);
+        }
+
+        /// <summary>
+        /// objs[0] must be a boxed int holding the layout id.
+        /// </summary>
+        public override void Alter(object[] objs)
+        {
+            base.Alter(objs);
+            id = (int)objs[0];
+        }
+
+        /// <summary>
+        /// Its Export and ToLua come from the base class, so they output only the type code.
+        /// </summary>
+        public override string Info()
+        {
+            return base.Info() + string.Format("layout_id = {0}", id);
+        }
+
+        public override void Write(TextWriter tw)
+        {
+            base.Write(tw);
+            tw.WriteLine("<!--版面ID-->");
+            tw.WriteLine("<layoutid>{0}</layoutid>", id);
+        }
+    }
+}

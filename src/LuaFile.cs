@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using LuaInterface;
+
+namespace MMOEctypeEditor
+{
+    class LuaFile
+    {
+        /// <summary>
+        /// Shared buffer for the recursive writer. It is reset only on the top-level call, so calls
+        /// must not interleave.
+        /// </summary>
+        private static string content;
+        public static LuaTable LoadFileAsLuaTable(Lua lua, string path)
+        {
+            if (File.Exists(path))
+            {
+                MessageBox.Show("path"+path);
+                string str = File.ReadAllText(path);
+                MessageBox.Show("str" + str);
+                // Expects the script to return a table as its first value. Any other first value
+                // gives null.
+                return ((object[])lua.DoString(str))[0] as LuaTable;
+            }
+
+            return null;
+        }
+
+        public static void WriteLuaToFile(Lua lua,string path, LuaTable lt)
+        {
+            // File.WriteAllText creates the file anyway. This only makes sure it exists
+            // beforehand.
+            if (!File.Exists(path))
+            {
+                File.Create(path).Close();
+            }
+            WriteLuaTableToFile(lua, lt);
+            MessageBox.Show(content);
+            File.WriteAllText(path, content);
+        }
+
+        public static string GetLuaType(Lua lua,object obj)
+        {
+            // Uses Lua's built-in type() so that tables and strings are told apart by their Lua
+            // type.
+            return ((object[])lua.GetFunction("type").Call(new object[]{obj}))[0] as string;
+        }
+
+        public static void WriteLuaTableToFile(Lua lua,LuaTable lt, string tableName = "")
+        {
+            string head;
+            string tail;
+            // An empty name marks the top level: it clears the buffer and emits "return { ... }".
+            // Nested tables are written as "name= { ... },".
+            if (tableName == "")
+            {
+                content = "";
+                head = "return {\n";
+                tail = "}\n";
+            }
+            else
+            {
+                head = tableName + "= {\n";
+                tail = "},\n";
+            }
+            content += head;
+            foreach (var item in lt.Keys)
+            {
+                MessageBox.Show("haveItem");
+                if (GetLuaType(lua,lt[item]) == "table")
+                {
+                    WriteLuaTableToFile(lua, lt[item] as LuaTable, (string)item);
+                }
+                else if (GetLuaType(lua,lt[item]) == "string")
+                {
+                    content += String.Format("{0} = \"{1}\"\n,", item, lt[item]);
+                }
+                else
+                {
+                    // Every value that is neither a table nor a string is cast to double. A
+                    // boolean value would make this cast throw.
+                    content += String.Format("{0} = {1}", item, (double)lt[item]) + "\n,";
+                }
+            }
+
+            content += tail;
+            
+        }
+    }
+}
