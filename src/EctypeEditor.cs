@@ -572,6 +572,7 @@ namespace MMOEctypeEditor
         public void InitAnNewEctype(string newEctypeText)
         {
             m_bSaved = true;
+            m_bIsInput = false;
             ClearInfos();
             if (m_RootTreeNode == null)
             {
@@ -602,7 +603,6 @@ namespace MMOEctypeEditor
             EctypeName.Text = newEctypeText;
             SaveEctype();
             this.InitWorkSpace();
-            m_bIsInput = false;
             RefreshInfos();
 
             foreach (TreeNode node in treeView.Nodes)

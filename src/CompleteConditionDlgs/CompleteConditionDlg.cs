@@ -167,7 +167,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
 
             switch (type)
             {
-                case CompleteConditionType.DAMAGE:
+                case CompleteConditionType.DAMAGEVALUE:
                     {
                         var dlg = new CompleteConditionDlgs.DamageConditionDlg();
                         dlg.Init(this);

@@ -34,7 +34,7 @@ namespace MMOEctypeEditor.Config
         {
 
         }
-        public Exit(ExeEvents.EventType type, bool global, object[] objs)
+        public Exit(EventType type, bool global, object[] objs)
         {
             Global = global;
             Type = type;
@@ -101,7 +101,7 @@ namespace MMOEctypeEditor.Config
         public AlertRange()
         {
         }
-        public AlertRange(ExeEvents.EventType type, bool global, object[] objs)
+        public AlertRange(EventType type, bool global, object[] objs)
         {
             Global = global;
             Type = type;
@@ -177,7 +177,7 @@ namespace MMOEctypeEditor.Config
 		{
 		}
 
-		public AlterGuide(ExeEvents.EventType type,bool global,object[] objs)
+		public AlterGuide(EventType type,bool global,object[] objs)
 		{
 			Global = global;
 			Type = type;
@@ -275,7 +275,7 @@ namespace MMOEctypeEditor.Config
        }
 
 
-       public KillMonster(ExeEvents.EventType type, bool global, object[] objs)
+       public KillMonster(EventType type, bool global, object[] objs)
        {
            Global = global;
            Type = type;
@@ -343,7 +343,7 @@ namespace MMOEctypeEditor.Config
            // A null from the serializer becomes an empty list.
            set { missionCM = value == null ? new List<MissionCollectMineral>() : value.ToList(); }
        }
-       public CollectMineral(ExeEvents.EventType type, bool global, object[] objs)
+       public CollectMineral(EventType type, bool global, object[] objs)
        {
            Global = global;
            Type = type;
@@ -401,7 +401,7 @@ namespace MMOEctypeEditor.Config
         public ResumeGuide()
         {
         }
-        public ResumeGuide(ExeEvents.EventType type, bool global, object[] args)
+        public ResumeGuide(EventType type, bool global, object[] args)
         {
             Global = global;
             Type = type;
@@ -437,7 +437,7 @@ namespace MMOEctypeEditor.Config
 		{
 		}
 
-		public PathFinding(ExeEvents.EventType type,bool global,object[] objs){
+		public PathFinding(EventType type,bool global,object[] objs){
 			Global = global;
 			Type = type;
 			Alter (objs);
@@ -524,7 +524,7 @@ namespace MMOEctypeEditor.Config
 		{
 		}
 
-		public HPCheck(ExeEvents.EventType type,bool global,object[] objs){
+		public HPCheck(EventType type,bool global,object[] objs){
 			Global = global;
 			Type = type;
 			Alter(objs);
@@ -726,7 +726,7 @@ namespace MMOEctypeEditor.Config
            Path = objs[1] as string;
 
        }
-       public SpecialEffect(ExeEvents.EventType type, bool global, object[] objs)
+       public SpecialEffect(EventType type, bool global, object[] objs)
        {
            Global = global;
            Type = type;
@@ -773,7 +773,7 @@ namespace MMOEctypeEditor.Config
         public ProfessionCG()
         {
         }
-        public ProfessionCG(ExeEvents.EventType type, bool global, object[] objs)
+        public ProfessionCG(EventType type, bool global, object[] objs)
         {
             Global = global;
             Type = type;
@@ -815,7 +815,7 @@ namespace MMOEctypeEditor.Config
         public FreshGuide()
         {
         }
-        public FreshGuide(ExeEvents.EventType type, bool global, object[] objs)
+        public FreshGuide(EventType type, bool global, object[] objs)
         {
             Global = global;
             Type = type;

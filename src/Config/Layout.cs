@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using System.IO;
-using MMOEctypeEditor.Config.ExeEvent;
 
 namespace MMOEctypeEditor.Config
 {
@@ -391,10 +390,10 @@ namespace MMOEctypeEditor.Config
 
             tw.WriteLine("<!--入口-->");
             tw.WriteLine("<enters>");
-            // A FIRST stage always writes an empty enters element, even when m_Enters holds
+            // An ENTER stage always writes an empty enters element, even when m_Enters holds
             // passages, and an EXIT stage does the same for exits below. The entrances are skipped
-            // but the exits of a FIRST stage are still written.
-            if (m_LayoutType != LayoutType.FIRST)
+            // but the exits of an ENTER stage are still written.
+            if (m_LayoutType != LayoutType.ENTER)
             {
                 foreach (Passage area in m_Enters)
                 {

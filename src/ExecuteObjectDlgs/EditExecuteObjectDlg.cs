@@ -281,7 +281,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 dlg.Init(false, this, type);
                 dlg.ShowDialog();
             }
-            else if (type == EventType.SINGLETIMER || type == EventType.CIRCULARTIMER || type == EventType.GETBUFF 
+            else if (type == EventType.ONCETIMER || type == EventType.CIRCULARTIMER || type == EventType.GETBUFF 
                 || type == EventType.SHAPESHIFT || type == EventType.ALERTRANGE )
             {
                 Dlg2 dlg = new Dlg2();
@@ -481,7 +481,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                     dlg.Init(false, this, type, ee);
                     dlg.ShowDialog();
                 }
-                else if (type == EventType.SINGLETIMER || type == EventType.CIRCULARTIMER || type == EventType.GETBUFF
+                else if (type == EventType.ONCETIMER || type == EventType.CIRCULARTIMER || type == EventType.GETBUFF
                     || type == EventType.SHAPESHIFT || type == EventType.ALERTRANGE)
                 {
                     Dlg2 dlg = new Dlg2();

@@ -98,7 +98,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
             // The combo's item order must match CompleteConditionType values, since the selected
             // position is cast straight to the enum; with nothing selected this gives -1.
             var type = (CompleteConditionType)combo_ConditionType.SelectedIndex;
-            if (type == CompleteConditionType.DAMAGE)
+            if (type == CompleteConditionType.DAMAGEVALUE)
             {
                 var damageDlg = new CompleteConditionDlgs.DamageConditionDlg();
                 damageDlg.Init(this);

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MMOEctypeEditor;
+using MMOEctypeEditor.Config;
+using Xunit;
+
+/// <summary>
+/// Drives the editor as a user does: modal dialogs and message boxes are answered from a
+/// Windows Forms timer, each new form going to the next handler in turn.
+/// </summary>
+public static class Ui
+{
+    /// <summary>
+    /// Runs act; every form that opens meanwhile is handed to the next handler. A form with no
+    /// handler left is closed. Returns the texts of the forms that were seen, in order.
+    /// </summary>
+    public static List<string> Run(Action act, params Action<Form>[] handlers)
+    {
+        var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+        var texts = new List<string>();
+        int next = 0;
+        var timer = new Timer { Interval = 30 };
+        timer.Tick += (s, e) =>
+        {
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => !seen.Contains(f) && f.Visible && f.Modal);
+            if (form == null)
+            {
+                return;
+            }
+            seen.Add(form);
+            texts.Add(form.Text + ":" + string.Join("|", Controls(form).OfType<Label>().Select(l => l.Text)));
+            Action<Form> handler = next < handlers.Length ? handlers[next++] : f => f.Close();
+            form.BeginInvoke(new Action(() => handler(form)));
+        };
+        timer.Start();
+        try
+        {
+            act();
+        }
+        finally
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+        Assert.Equal(handlers.Length, next);
+        return texts;
+    }
+
+    /// <summary>Clicks the button with this text (a message box's Yes, No, OK, Cancel).</summary>
+    public static void Click(Form form, string text)
+    {
+        Controls(form).OfType<Button>().First(b => b.Text == text).PerformClick();
+    }
+
+    public static Action<Form> Answer(string text)
+    {
+        return f => Click(f, text);
+    }
+
+    public static IEnumerable<Control> Controls(Control parent)
+    {
+        foreach (Control c in parent.Controls)
+        {
+            yield return c;
+            foreach (Control child in Controls(c))
+            {
+                yield return child;
+            }
+        }
+    }
+
+    /// <summary>A new temporary folder.</summary>
+    public static string Folder()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "ectype-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(path);
+        return path;
+    }
+
+    /// <summary>Writes the six settings into the exe config, as SettingDlg would.</summary>
+    public static void Settings(string workSpace, string luaSpace = "", string xmlSpace = "")
+    {
+        Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+        config.AppSettings.Settings["workSpace"].Value = workSpace;
+        config.AppSettings.Settings["luaSpace"].Value = luaSpace;
+        config.AppSettings.Settings["xmlSpace"].Value = xmlSpace;
+        config.Save();
+        ConfigurationManager.RefreshSection("appSettings");
+    }
+
+    /// <summary>A dungeon saved with the program's own serializer into the folder.</summary>
+    public static Ectype Dungeon(string folder, string name)
+    {
+        var ectype = new Ectype { Name = name, FilePath = name };
+        EctypeManager.SaveToFile(Path.Combine(folder, name + ".xml"), ectype);
+        return ectype;
+    }
+
+    /// <summary>The main window as Program makes it, shown, on a workspace.</summary>
+    public static EctypeEditor Editor(string workSpace, string luaSpace = "", string xmlSpace = "")
+    {
+        Settings(workSpace, luaSpace, xmlSpace);
+        var editor = new EctypeEditor();
+        editor.Show();
+        Application.DoEvents();
+        return editor;
+    }
+
+    /// <summary>Selects the dungeon's tree node, loading it into the window.</summary>
+    public static void Select(EctypeEditor editor, string name)
+    {
+        editor.treeView.SelectedNode = editor.m_RootTreeNode.Nodes[name];
+        Application.DoEvents();
+    }
+}
