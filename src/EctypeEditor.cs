@@ -420,11 +420,10 @@ namespace MMOEctypeEditor
                 m_bDraging = false;
                 m_IsDown = false;
 
-                // Release marks the layout as edited and stores the button centre, not its
-                // top-left corner, as the layout's location. The save handlers later overwrite
-                // this with the top-left corner.
+                // Release marks the layout as edited and stores the button's top-left corner as the
+                // layout's location, where CreateNewLayoutButton puts it back.
                 Button btn = sender as Button;
-                Point pt = GetButtonCenter(btn);
+                Point pt = btn.Location;
 
                 m_Mapping[btn].Location = new Vector2(Convert.ToDouble(pt.X), Convert.ToDouble(pt.Y));
                 m_bSaved = false;
@@ -494,6 +493,7 @@ namespace MMOEctypeEditor
         {
             Layout pLayout = new Layout(m_CurrentEctype.m_Layouts.Count);
             pLayout.LayoutName = GetNewLayoutName();
+            pLayout.Location = new Vector2(btn.Location.X, btn.Location.Y);
             btn.Text = pLayout.LayoutName;
             m_CurrentEctype.m_Layouts.Add(pLayout);
             m_Mapping.Add(btn, pLayout);
@@ -538,6 +538,7 @@ namespace MMOEctypeEditor
                 return;
             Button btn = CreateNewLayoutButton(null);
             AddLayoutOnUI(btn);
+            m_bSaved = false;
         }
         /// <summary>
         /// Removes layout buttons from the panel and drops all lines.
@@ -763,7 +764,10 @@ namespace MMOEctypeEditor
         {
             if(dataGridView1.SelectedRows != null && dataGridView1.SelectedRows.Count > 0 )
             {
-                dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+                DataGridViewRow row = dataGridView1.SelectedRows[0];
+                m_CurrentEctype.m_Enviroment.RemoveAll(env => env.name == (string)row.Cells[0].Value && env.value == (string)row.Cells[1].Value);
+                dataGridView1.Rows.Remove(row);
+                m_bSaved = false;
             }
         }
 
@@ -1024,14 +1028,12 @@ namespace MMOEctypeEditor
                 Button btn = this.CreateNewLayoutButton(pLayout);
                 m_Mapping.Add(btn, pLayout);
             }
-            // Connections are rebuilt from each layout's exits. An exit is matched to a button by
-            // comparing its linked layout id with each layout's LayoutID. An id that matches no
-            // layout draws nothing.
+            // Connections are rebuilt from each layout's next list (layoutIndex), which
+            // AddNextToLayout and RemoveLine keep. An id that matches no layout draws nothing.
             foreach (Button btn2 in m_Mapping.Keys)
             {
-                foreach (Passage passage in m_Mapping[btn2].iExits)
+                foreach (int nextLayoutID in m_Mapping[btn2].layoutIndex)
                 {
-                    int nextLayoutID = passage.LinkedLayout;
                     foreach (Button btn3 in m_Mapping.Keys)
                     {
                         if (nextLayoutID == m_Mapping[btn3].LayoutID)
@@ -1342,9 +1344,9 @@ namespace MMOEctypeEditor
                     string xmlPath = m_WorkSpace + "\\" + treeText + ".xml";
                     try
                     {
-                        // The reloaded result is not assigned anywhere. RefreshInfos then shows
-                        // the current dungeon as it is in memory.
-                        EctypeManager.LoadFromXml(xmlPath, typeof(Config.Ectype));
+                        // The reloaded dungeon replaces the one in memory before it is shown.
+                        m_CurrentEctype = EctypeManager.LoadFromXml(xmlPath, typeof(Config.Ectype)) as Config.Ectype;
+                        EctypeManager.Instance.ModifyEctype(m_CurrentEctype);
                         RefreshInfos();
                     }
                     catch
@@ -1694,6 +1696,7 @@ namespace MMOEctypeEditor
             this.toolStripMenuItem4,
             this.保存为xmlToolStripMenuItem,
             this.toolStripMenuItem3,
+            this.保存为LuaToolStripMenuItem,
             this.退出ToolStripMenuItem});
             this.文件ToolStripMenuItem.Name = "文件ToolStripMenuItem";
             this.文件ToolStripMenuItem.Size = new System.Drawing.Size(44, 21);
@@ -2087,6 +2090,7 @@ namespace MMOEctypeEditor
             this.text_endrotation.Name = "text_endrotation";
             this.text_endrotation.Size = new System.Drawing.Size(100, 21);
             this.text_endrotation.TabIndex = 45;
+            this.text_endrotation.TextChanged += new System.EventHandler(this.OnValueChanged);
             // 
             // toolStripMenuItem4
             // 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MMOEctypeEditor;
 using MMOEctypeEditor.Config;
@@ -16,7 +17,8 @@ public static class Ui
 {
     /// <summary>
     /// Runs act; every form that opens meanwhile is handed to the next handler. A form with no
-    /// handler left is closed. Returns the texts of the forms that were seen, in order.
+    /// handler left is closed. Returns the title and text (a message box's message, a dialog's
+    /// labels) of the forms that were seen, in order.
     /// </summary>
     public static List<string> Run(Action act, params Action<Form>[] handlers)
     {
@@ -32,7 +34,8 @@ public static class Ui
                 return;
             }
             seen.Add(form);
-            texts.Add(form.Text + ":" + string.Join("|", Controls(form).OfType<Label>().Select(l => l.Text)));
+            var message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            texts.Add(form.Text + ":" + (message != null ? message.GetValue(form) : string.Join("|", Controls(form).OfType<Label>().Select(l => l.Text))));
             Action<Form> handler = next < handlers.Length ? handlers[next++] : f => f.Close();
             form.BeginInvoke(new Action(() => handler(form)));
         };
@@ -100,10 +103,17 @@ public static class Ui
         return ectype;
     }
 
-    /// <summary>The main window as Program makes it, shown, on a workspace.</summary>
+    /// <summary>
+    /// The main window as Program makes it, shown, on a workspace. Close it (with m_bSaved set)
+    /// at the end of the test.
+    /// </summary>
     public static EctypeEditor Editor(string workSpace, string luaSpace = "", string xmlSpace = "")
     {
         Settings(workSpace, luaSpace, xmlSpace);
+        // The program makes one window per process and its constructor fills these tables once.
+        LuaManager.op_mapping.Clear();
+        LuaManager.itoop.Clear();
+        LuaManager.optoi.Clear();
         var editor = new EctypeEditor();
         editor.Show();
         Application.DoEvents();

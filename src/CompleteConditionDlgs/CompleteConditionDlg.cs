@@ -513,7 +513,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                     case EventType.MOVE:
                         {
                             Dlg11 dlg = new Dlg11();
-                            dlg.Init(true, this);
+                            dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
@@ -677,8 +677,6 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
             this.combo_ConditionType.Items.AddRange(new object[] {
             "*血量伤害",
             "存活时间",
-            "杀怪计数",
-            "采集矿物",
             "特定开关开启",
             "满足变量"});
             this.combo_ConditionType.Location = new System.Drawing.Point(41, 314);

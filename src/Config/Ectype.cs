@@ -208,7 +208,6 @@ namespace MMOEctypeEditor.Config
             sw.Write("return {\n");
             sw.Write(LuaManager.Tabs(tabCount) + "startPoint = {\n");
             sw.Write(LuaManager.Tabs(tabCount) + "},\n");
-            sw.Write(LuaManager.Tabs(tabCount) + "},\n");
 
             sw.Write(LuaManager.Tabs(tabCount) + "enviroments = {\n");
             foreach (var v in m_Enviroment)

@@ -535,8 +535,73 @@ namespace MMOEctypeEditor.Config
             tw.WriteLine("</scripts>");
         }
 
-        public void ToLua(TextWriter tw,int tabCount)
+        /// <summary>
+        /// Writes the fields in the order of Write, at the caller's indent inside a table the
+        /// caller opens. Passages, conditions, events and groups become anonymous entries of nested
+        /// tables, one tab level deeper each.
+        /// </summary>
+        public void ToLua(StreamWriter sw,int tabCount)
         {
-        }    
+            sw.Write(LuaManager.Tabs(tabCount) + "id = " + m_LayoutID + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "name = \"" + m_LayoutName + "\",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "reviveposition = {\n");
+            m_RevivePoint.ToLua(sw, tabCount + 1);
+            sw.Write(LuaManager.Tabs(tabCount) + "},\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "startposition = {\n");
+            initPos.ToLua(sw, tabCount + 1);
+            sw.Write(LuaManager.Tabs(tabCount) + "},\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "startrotation = " + initRotation + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "gfxid = " + m_GFXID + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "candrag = " + m_bTransmit.ToString().ToLower() + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "dragcount = " + m_FinishConditionOfPeople + ",\n");
+            if (m_LayoutArea != null)
+            {
+                sw.Write(LuaManager.Tabs(tabCount) + "area = {\n");
+                m_LayoutArea.ToLua(sw, tabCount + 1);
+                sw.Write(LuaManager.Tabs(tabCount) + "},\n");
+            }
+            sw.Write(LuaManager.Tabs(tabCount) + "type = \"" + m_LayoutType + "\",\n");
+            PassagesToLua(sw, tabCount, "enters", m_Enters);
+            PassagesToLua(sw, tabCount, "exits", m_Exits);
+            sw.Write(LuaManager.Tabs(tabCount) + "conditions = {\n");
+            foreach (CompleteConditions completeCondition in m_CompleteConditions)
+            {
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "{\n");
+                completeCondition.ToLua(sw, tabCount + 2);
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "},\n");
+            }
+            sw.Write(LuaManager.Tabs(tabCount) + "},\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "suffixevents = {\n");
+            foreach (ExeEvents ee in suffixEvents)
+            {
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "{\n");
+                ee.ToLua(sw, tabCount + 2);
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "},\n");
+            }
+            sw.Write(LuaManager.Tabs(tabCount) + "},\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "scripts = {\n");
+            foreach (ExecuteObjectGroup group in m_ExecuteObjectGroups)
+            {
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "{\n");
+                sw.Write(LuaManager.Tabs(tabCount + 2) + "parallel = " + group.BConditionType.ToString().ToLower() + ",\n");
+                group.ToLua(sw, tabCount + 2);
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "},\n");
+            }
+            sw.Write(LuaManager.Tabs(tabCount) + "},\n");
+        }
+
+        public void PassagesToLua(StreamWriter sw, int tabCount, string name, List<Passage> passages)
+        {
+            sw.Write(LuaManager.Tabs(tabCount) + name + " = {\n");
+            foreach (Passage area in passages)
+            {
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "{\n");
+                area.ToLua(sw, tabCount + 2);
+                sw.Write(LuaManager.Tabs(tabCount + 2) + "id = " + area.PassageID + ",\n");
+                sw.Write(LuaManager.Tabs(tabCount + 2) + "linkedlayout = " + area.LinkedLayout + ",\n");
+                sw.Write(LuaManager.Tabs(tabCount + 1) + "},\n");
+            }
+            sw.Write(LuaManager.Tabs(tabCount) + "},\n");
+        }
     }
 }

@@ -441,7 +441,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
             {
                 DlgAlterGuide dlg = new DlgAlterGuide();
                 ExeEvents ee = m_EventMapping[infoTree.SelectedNode];
-                dlg.Init(false, this);
+                dlg.Init(false, this, ee);
                 dlg.ShowDialog();
             }
             if (infoTree.SelectedNode.Text.Contains(Mappings.Instance.Actions[EventType.KILLMONSTER]))
