@@ -520,6 +520,7 @@ namespace MMOEctypeEditor
             btn.MouseDown += new MouseEventHandler(ButtonDown);
             btn.MouseMove += new MouseEventHandler(ButtonMove);
             btn.MouseUp += new MouseEventHandler(ButtonUp);
+            btn.ContextMenuStrip = contextMenuStrip1;
             btn.Size = new Size(100, 50);
             // For a stored layout, the half-size is added here and subtracted again in
             // SetButtonPosition. The button's top-left therefore lands exactly on layout.Location:

@@ -64,6 +64,16 @@ public static class Ui
         return f => Click(f, text);
     }
 
+    /// <summary>
+    /// A right click on the control, as the window system delivers it: the control's own
+    /// ContextMenuStrip opens with the control as its SourceControl.
+    /// </summary>
+    public static void RightClick(Control control)
+    {
+        Message message = Message.Create(control.Handle, 0x0205, IntPtr.Zero, (IntPtr)((5 << 16) | 5));
+        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { message });
+    }
+
     public static IEnumerable<Control> Controls(Control parent)
     {
         foreach (Control c in parent.Controls)
