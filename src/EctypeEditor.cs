@@ -1790,6 +1790,7 @@ namespace MMOEctypeEditor
             this.panel1.Size = new System.Drawing.Size(755, 489);
             this.panel1.TabIndex = 2;
             this.panel1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PanelMouseMove);
+            this.panel1.Paint += new System.Windows.Forms.PaintEventHandler((s, e) => RePaint(panel1.PointToClient(Control.MousePosition)));
             this.panel1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PenalMouseUp);
             // 
             // contextMenuStrip2
