@@ -14,7 +14,8 @@ namespace MMOEctypeEditor
         private static string content;
         public static LuaTable LoadFileAsLuaTable(Lua lua, string path)
         {
-            if (File.Exists(path))
+            // The full path lets Mono map a drive path such as E:\test.lua as opening the file does.
+            if (File.Exists(Path.GetFullPath(path)))
             {
                 MessageBox.Show("path"+path);
                 string str = File.ReadAllText(path);

@@ -3,12 +3,19 @@
 // gave them (NLua gives Lua integers as long).
 using System.Collections;
 using System.Collections.Generic;
+using System.Text;
 
 namespace LuaInterface
 {
     public class Lua
     {
         private readonly NLua.Lua lua = new NLua.Lua();
+
+        public Lua()
+        {
+            // NLua passes strings as ASCII by default; the editor's tables hold Chinese text.
+            lua.State.Encoding = Encoding.UTF8;
+        }
 
         public object[] DoString(string chunk)
         {
