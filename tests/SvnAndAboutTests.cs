@@ -195,7 +195,7 @@ public class SvnAndAboutTests
             string shown = null;
             Click(editor.updateToolStripMenuItem, f => { shown = f.Text + ":" + Message(f); f.Close(); });
             Assert.StartsWith("svn update error:", shown);
-            Assert.Contains("E155007", shown);
+            Assert.Contains("Error: 155007", shown);
         }
         finally
         {
