@@ -25,6 +25,7 @@ namespace MMOEctypeEditor.Config
         [XmlElement("Controller", typeof(Controller))]
         [XmlElement("PlayerMove", typeof(PlayerMove))]
         [XmlElement("CheckVariator", typeof(CheckVariator))]
+        [XmlElement("LayoutCompletedExecution", typeof(LayoutCompletedExecution))]
         public ExeCondition[] Conditions
         {
             get

@@ -3,8 +3,7 @@ using System.IO;
 namespace MMOEctypeEditor.Config
 {
     /// <summary>
-    /// Fires once the layout with this id has finished. It has no XmlInclude attribute and no
-    /// parameterless constructor, unlike the other conditions.
+    /// Fires once the layout with this id has finished.
     /// </summary>
     public class LayoutCompletedExecution : ExeCondition
     {
@@ -20,6 +19,10 @@ namespace MMOEctypeEditor.Config
         {
             Type = type;
             Alter(objs);
+        }
+
+        public LayoutCompletedExecution()
+        {
         }
 
         /// <summary>
