@@ -430,8 +430,8 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
 
         /// <summary>
         /// The entry type is matched by whether the node text contains the mapped action name, not
-        /// through its model object. Only ALTERGUIDE and KILLMONSTER open on double-click. Both
-        /// checks run, so a text containing both names opens both dialogs in turn.
+        /// through its model object. Only ALTERGUIDE and KILLMONSTER open on double-click. A text
+        /// containing both names opens only the first, as editing rebuilds the tree and its selection.
         /// </summary>
         public void MouseDoubleClick(object sender, EventArgs e)
         {
@@ -444,7 +444,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 dlg.Init(false, this, ee);
                 dlg.ShowDialog();
             }
-            if (infoTree.SelectedNode.Text.Contains(Mappings.Instance.Actions[EventType.KILLMONSTER]))
+            else if (infoTree.SelectedNode.Text.Contains(Mappings.Instance.Actions[EventType.KILLMONSTER]))
             {
                 Dlg13 dlg = new Dlg13();
                 // The as-cast gives null if the mapped event is not a KillMonster, and that null

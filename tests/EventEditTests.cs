@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MMOEctypeEditor.CompleteConditionDlgs;
+using MMOEctypeEditor.Config;
+using MMOEctypeEditor.ExecuteObjectDlgs;
+using MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs;
+using Xunit;
+
+/// <summary>Editing an existing event changes that event and adds none.</summary>
+[Collection("UI")]
+public class EventEditTests
+{
+    private static TreeNode EventRow(Form parent)
+    {
+        TreeView tree = Ui.Controls(parent).OfType<TreeView>().First();
+        tree.SelectedNode = tree.Nodes[1].Nodes[0];
+        return tree.SelectedNode;
+    }
+
+    [Fact]
+    public void EditingAFollowUpMoveChangesThatMove()
+    {
+        var move = ExeEvents.Create(EventType.MOVE, true, new object[] { 2, 9, new Rotation(0, 90, 0) });
+        var events = new List<ExeEvents> { move };
+        var parent = new CompleteConditionDlg();
+        parent.Init(null, new List<CompleteConditions>(), events);
+        parent.Show();
+        try
+        {
+            EventRow(parent);
+            var edit = (ToolStripMenuItem)typeof(CompleteConditionDlg).GetField("编辑ToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(parent);
+            string prefill = null;
+            Ui.Run(() => edit.PerformClick(), f => { var d = (Dlg11)f; prefill = d.text_PathID.Text; d.text_PathID.Text = "8"; d.button_commit.PerformClick(); });
+            Assert.Equal("9", prefill);
+            Assert.Same(move, Assert.Single(events));
+            Assert.Equal(8, ((Move)move).PathID);
+        }
+        finally { parent.Close(); }
+    }
+
+    [Fact]
+    public void DoubleClickingAnAlterGuideChangesThatEvent()
+    {
+        var eo = new ExecuteObject();
+        var guide = ExeEvents.Create(EventType.ALTERGUIDE, false, new object[] { "找村长", new List<string> { "a" }, false, new Vector2(1, 2) });
+        eo.AddEvent(guide);
+        var parent = new EditExecuteObjectDlg();
+        parent.Init(null, eo);
+        parent.Show();
+        try
+        {
+            TreeNode row = EventRow(parent);
+            string prefill = null;
+            Ui.Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(row.TreeView, new object[] { EventArgs.Empty }),
+                f => { var d = (DlgAlterGuide)f; prefill = d.text_Content.Text; d.text_Content.Text = "回城"; d.button_commit.PerformClick(); });
+            Assert.Equal("找村长", prefill);
+            Assert.Same(guide, Assert.Single(eo.m_Events));
+            Assert.Equal("回城", ((AlterGuide)guide).Content);
+        }
+        finally { parent.Close(); }
+    }
+}
