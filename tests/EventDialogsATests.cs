@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using MMOEctypeEditor.CompleteConditionDlgs;
 using MMOEctypeEditor.Config;
-using MMOEctypeEditor.ExecuteObjectDlgs;
 using Xunit;
 
 /// <summary>
@@ -22,20 +19,15 @@ public class EventDialogsATests
         Form p;
         if (global)
         {
-            var d = new CompleteConditionDlg();
             events = new List<ExeEvents>();
-            d.Init(null, new List<CompleteConditions>(), events);
-            p = d;
+            p = Ui.LayoutEvents(events);
         }
         else
         {
-            var d = new EditExecuteObjectDlg();
             var eo = new ExecuteObject();
             events = eo.m_Events;
-            d.Init(null, eo);
-            p = d;
+            p = Ui.Trigger(eo);
         }
-        p.Show();
         Application.DoEvents();
         return p;
     }
@@ -61,14 +53,14 @@ public class EventDialogsATests
     }
 
     /// <summary>
-    /// A throw from OK would leave the dialog open and act waiting: the dialog is closed and the
-    /// throw handed on.
+    /// A throw from OK would leave the dialog open and the opening click waiting: the dialog is
+    /// closed and the throw handed on.
     /// </summary>
-    static string Open(Action act, object[] values)
+    static string Open(Action<Action<Form>> open, object[] values)
     {
         string shown = null;
         Exception thrown = null;
-        Ui.Run(act, f =>
+        open(f =>
         {
             try { shown = Fill(f, values); }
             catch (Exception e) { thrown = e; f.Close(); }
@@ -77,30 +69,19 @@ public class EventDialogsATests
         return shown;
     }
 
-    /// <summary>Adds through the parent's event combo and add button.</summary>
     static string Add(Form p, EventType type, params object[] values)
     {
-        Ui.Controls(p).OfType<ComboBox>().First(c => c.Items.Count == 39).SelectedIndex = (int)type;
-        Button add = Ui.Controls(p).OfType<Button>().First(b => b.Text.StartsWith("添加") && b.Text.EndsWith("事件"));
-        return Open(() => add.PerformClick(), values);
+        return Open(handler => Ui.AddEvent(p, type, handler), values);
     }
 
-    /// <summary>Edits the event row through the parent's 编辑 menu item.</summary>
     static string Edit(Form p, int row, params object[] values)
     {
-        Tree(p).SelectedNode = Tree(p).Nodes[1].Nodes[row];
-        var menu = (ContextMenuStrip)p.GetType().GetField("contextMenuStrip1", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p);
-        return Open(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "编辑").PerformClick(), values);
-    }
-
-    static TreeView Tree(Form p)
-    {
-        return Ui.Controls(p).OfType<TreeView>().Single();
+        return Open(handler => Ui.EditEvent(p, row, handler), values);
     }
 
     static string[] Rows(Form p)
     {
-        return Tree(p).Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        return Ui.EventRows(p).Cast<TreeNode>().Select(n => n.Text).ToArray();
     }
 
     [Fact]

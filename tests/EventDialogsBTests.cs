@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using MMOEctypeEditor.CompleteConditionDlgs;
 using MMOEctypeEditor.Config;
-using MMOEctypeEditor.ExecuteObjectDlgs;
 using MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs;
 using Xunit;
 
@@ -16,51 +13,6 @@ using Xunit;
 [Collection("UI")]
 public class EventDialogsBTests
 {
-    // Neither parent reads its own parent on the event paths, so none is given.
-    private static EditExecuteObjectDlg Script(ExecuteObject eo)
-    {
-        var dlg = new EditExecuteObjectDlg();
-        dlg.Init(null, eo);
-        dlg.Show();
-        return dlg;
-    }
-
-    private static CompleteConditionDlg Layout(List<ExeEvents> events)
-    {
-        var dlg = new CompleteConditionDlg();
-        dlg.Init(null, new List<CompleteConditions>(), events);
-        dlg.Show();
-        return dlg;
-    }
-
-    private static void Add(Form parent, EventType type, Action<Form> fill)
-    {
-        if (parent is EditExecuteObjectDlg eeo)
-        {
-            eeo.combo_Eventtype.SelectedIndex = (int)type;
-            Ui.Run(() => eeo.button2.PerformClick(), fill);
-        }
-        else
-        {
-            var ccd = (CompleteConditionDlg)parent;
-            ccd.comboBox1.SelectedIndex = (int)type;
-            Ui.Run(() => ccd.button4.PerformClick(), fill);
-        }
-    }
-
-    private static TreeNode Row(Form parent)
-    {
-        return Ui.Controls(parent).OfType<TreeView>().First().Nodes[1].Nodes[0];
-    }
-
-    /// <summary>Selects the first event row and clicks the parent's 编辑 menu item.</summary>
-    private static void Edit(Form parent, Action<Form> fill)
-    {
-        Row(parent).TreeView.SelectedNode = Row(parent);
-        var item = (ToolStripMenuItem)parent.GetType().GetField("编辑ToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(parent);
-        Ui.Run(() => item.PerformClick(), fill);
-    }
-
     private static void Set(TextBox box, string text)
     {
         box.Text = text;
@@ -70,17 +22,17 @@ public class EventDialogsBTests
     public void Dlg8CallMonsterIsAddedAndEditedInTheTriggerEditor()
     {
         var eo = new ExecuteObject();
-        var parent = Script(eo);
+        var parent = Ui.Trigger(eo);
         string prefill = null;
         try
         {
-            Add(parent, EventType.CALLMONSTERS, f => { var d = (Dlg8)f; Set(d.text_ID, "5"); Set(d.text_X, "1"); Set(d.text_Y, "2"); d.button_commit.PerformClick(); });
-            Edit(parent, f => { var d = (Dlg8)f; prefill = d.text_ID.Text + d.text_X.Text + d.text_Y.Text; Set(d.text_ID, "6"); Set(d.text_X, "3"); d.button_commit.PerformClick(); });
+            Ui.AddEvent(parent, EventType.CALLMONSTERS, f => { var d = (Dlg8)f; Set(d.text_ID, "5"); Set(d.text_X, "1"); Set(d.text_Y, "2"); d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (Dlg8)f; prefill = d.text_ID.Text + d.text_X.Text + d.text_Y.Text; Set(d.text_ID, "6"); Set(d.text_X, "3"); d.button_commit.PerformClick(); });
             var ev = Assert.IsType<CallMonster>(Assert.Single(eo.m_Events));
             Assert.Equal("512", prefill);
             Assert.False(ev.Global);
             Assert.Equal(new[] { 6.0, 3, 2 }, new[] { ev.ID, ev.Position.x, ev.Position.y });
-            Assert.Equal("召唤怪物\tMonsterID=6,Position={x=3,y=2}", Row(parent).Text);
+            Assert.Equal("召唤怪物\tMonsterID=6,Position={x=3,y=2}", Ui.EventRows(parent)[0].Text);
         }
         finally { parent.Close(); }
     }
@@ -89,17 +41,17 @@ public class EventDialogsBTests
     public void Dlg9CallSpecialEffectIsAddedAndEditedInTheLayoutConditions()
     {
         var events = new List<ExeEvents>();
-        var parent = Layout(events);
+        var parent = Ui.LayoutEvents(events);
         string prefill = null;
         try
         {
-            Add(parent, EventType.CALLSPECIALEFFECT, f => { var d = (Dlg9)f; Set(d.text_ID, "3"); Set(d.text_Time, "10"); Set(d.text_X, "1"); Set(d.text_Y, "2"); Set(d.text_Z, "3"); d.button_commit.PerformClick(); });
-            Edit(parent, f => { var d = (Dlg9)f; prefill = d.text_Time.Text + d.text_Z.Text; Set(d.text_Time, "11"); Set(d.text_Z, "4"); d.button_commit.PerformClick(); });
+            Ui.AddEvent(parent, EventType.CALLSPECIALEFFECT, f => { var d = (Dlg9)f; Set(d.text_ID, "3"); Set(d.text_Time, "10"); Set(d.text_X, "1"); Set(d.text_Y, "2"); Set(d.text_Z, "3"); d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (Dlg9)f; prefill = d.text_Time.Text + d.text_Z.Text; Set(d.text_Time, "11"); Set(d.text_Z, "4"); d.button_commit.PerformClick(); });
             var ev = Assert.IsType<CallSpecialEffect>(Assert.Single(events));
             Assert.Equal("103", prefill);
             Assert.True(ev.Global);
             Assert.Equal(11, ev.Time);
-            Assert.Equal("召唤特效\tEffectID=3,duration=11,position={x=1,y=2,z=4}", Row(parent).Text);
+            Assert.Equal("召唤特效\tEffectID=3,duration=11,position={x=1,y=2,z=4}", Ui.EventRows(parent)[0].Text);
         }
         finally { parent.Close(); }
     }
@@ -108,18 +60,18 @@ public class EventDialogsBTests
     public void Dlg10DialogIsAddedAndEditedInTheLayoutConditions()
     {
         var events = new List<ExeEvents>();
-        var parent = Layout(events);
+        var parent = Ui.LayoutEvents(events);
         string prefill = null;
         try
         {
-            Add(parent, EventType.DIALOG, f =>
+            Ui.AddEvent(parent, EventType.DIALOG, f =>
             {
                 var d = (Dlg10)f;
                 Set(d.text_CharacterID, "7"); Set(d.text_Content, "hi"); Set(d.text_LastTime, "3"); Set(d.text_AudioID, "4"); Set(d.text_DialogType, "0");
                 d.checkBox_Bubble.Checked = true; d.checkBox_IsStop.Checked = true; d.combo_SpeakerType.SelectedIndex = 2; d.combo_Side.SelectedIndex = 1;
                 d.button_commit.PerformClick();
             });
-            Edit(parent, f =>
+            Ui.EditEvent(parent, 0, f =>
             {
                 var d = (Dlg10)f;
                 prefill = string.Join(",", d.text_Content.Text, d.text_DialogType.Text, d.combo_SpeakerType.SelectedIndex, d.combo_Side.SelectedIndex, d.checkBox_Bubble.Checked);
@@ -131,7 +83,7 @@ public class EventDialogsBTests
             Assert.True(ev.Global);
             Assert.Equal(new object[] { 7, "bye", true, 3, 4, 1, 1, false, 1 },
                 new object[] { ev.CharacterID, ev.Content, ev.BBubble, ev.LastTime, ev.AudioID, ev.SpeakerType, ev.Side, ev.BIsStop, ev.DialogType });
-            Assert.Equal("角色对话\tSpeakerType=NPC,CharacterID=7,content=bye,bubble=True,duration=3,audioID=4, side=right,BIsStop =False", Row(parent).Text);
+            Assert.Equal("角色对话\tSpeakerType=NPC,CharacterID=7,content=bye,bubble=True,duration=3,audioID=4, side=right,BIsStop =False", Ui.EventRows(parent)[0].Text);
         }
         finally { parent.Close(); }
     }
@@ -140,17 +92,17 @@ public class EventDialogsBTests
     public void Dlg11MoveIsAddedAndEditedInTheTriggerEditor()
     {
         var eo = new ExecuteObject();
-        var parent = Script(eo);
+        var parent = Ui.Trigger(eo);
         string prefill = null;
         try
         {
-            Add(parent, EventType.MOVE, f => { var d = (Dlg11)f; Set(d.text_ID, "2"); Set(d.text_PathID, "9"); Set(d.text_X, "0"); Set(d.text_Y, "90"); Set(d.text_Z, "0"); d.button_commit.PerformClick(); });
-            Edit(parent, f => { var d = (Dlg11)f; prefill = d.text_PathID.Text + d.text_Y.Text; Set(d.text_PathID, "8"); d.button_commit.PerformClick(); });
+            Ui.AddEvent(parent, EventType.MOVE, f => { var d = (Dlg11)f; Set(d.text_ID, "2"); Set(d.text_PathID, "9"); Set(d.text_X, "0"); Set(d.text_Y, "90"); Set(d.text_Z, "0"); d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (Dlg11)f; prefill = d.text_PathID.Text + d.text_Y.Text; Set(d.text_PathID, "8"); d.button_commit.PerformClick(); });
             var ev = Assert.IsType<Move>(Assert.Single(eo.m_Events));
             Assert.Equal("990", prefill);
             Assert.False(ev.Global);
             Assert.Equal(8, ev.PathID);
-            Assert.Equal("移动\tMonsterID=2,pathID=8,Rotation={x=0,y=90,z=0}", Row(parent).Text);
+            Assert.Equal("移动\tMonsterID=2,pathID=8,Rotation={x=0,y=90,z=0}", Ui.EventRows(parent)[0].Text);
         }
         finally { parent.Close(); }
     }
@@ -165,11 +117,11 @@ public class EventDialogsBTests
     public void Dlg13KillMonsterRowsAreAddedAndRemovedInTheLayoutConditions()
     {
         var events = new List<ExeEvents>();
-        var parent = Layout(events);
+        var parent = Ui.LayoutEvents(events);
         string prefill = null;
         try
         {
-            Add(parent, EventType.KILLMONSTER, f =>
+            Ui.AddEvent(parent, EventType.KILLMONSTER, f =>
             {
                 var d = (Dlg13)f;
                 Mission(d, "11", "v", "2"); Mission(d, "12", "w", "3");
@@ -178,8 +130,8 @@ public class EventDialogsBTests
                 d.button_commit.PerformClick();
             });
             var ev = Assert.IsType<KillMonster>(Assert.Single(events));
-            Assert.Equal("杀怪\t1 missions:\nid = 12 ,enviroment = w ,count=3\n", Row(parent).Text);
-            Edit(parent, f =>
+            Assert.Equal("杀怪\t1 missions:\nid = 12 ,enviroment = w ,count=3\n", Ui.EventRows(parent)[0].Text);
+            Ui.EditEvent(parent, 0, f =>
             {
                 var d = (Dlg13)f;
                 prefill = d.listBox.Items.Count + d.text_SlowMotionID.Text + d.checkBox_AutoFight.Checked;
@@ -193,7 +145,7 @@ public class EventDialogsBTests
             Assert.Equal(new[] { 12, 13 }, ev.missionKM.Select(m => m.Monsterid));
             Assert.False(ev.BSlowMotion);
             Assert.Equal("cam", ev.SSlowMotionID);
-            Assert.StartsWith("杀怪\t2 missions:", Row(parent).Text);
+            Assert.StartsWith("杀怪\t2 missions:", Ui.EventRows(parent)[0].Text);
         }
         finally { parent.Close(); }
     }
@@ -208,11 +160,11 @@ public class EventDialogsBTests
     public void Dlg14CollectMineralRowsAreAddedAndRemovedInTheTriggerEditor()
     {
         var eo = new ExecuteObject();
-        var parent = Script(eo);
+        var parent = Ui.Trigger(eo);
         int shown = -1;
         try
         {
-            Add(parent, EventType.COLLECTMINERAL, f =>
+            Ui.AddEvent(parent, EventType.COLLECTMINERAL, f =>
             {
                 var d = (Dlg14)f;
                 Mineral(d, "21", "a", "4"); Mineral(d, "22", "b", "5");
@@ -223,11 +175,11 @@ public class EventDialogsBTests
             Assert.False(ev.Global);
             var m = Assert.Single(ev.missionCM);
             Assert.Equal(new object[] { 21, "a", 4 }, new object[] { m.MineralID, m.Enviroment, m.Count });
-            Assert.Equal("采集矿物\t1 missions:\nid = 21 ,enviroment = a ,count=4\n", Row(parent).Text);
-            Edit(parent, f => { var d = (Dlg14)f; shown = d.listBox.Items.Count; d.listBox.SelectedIndex = 0; d.button_remove.PerformClick(); d.Close(); });
+            Assert.Equal("采集矿物\t1 missions:\nid = 21 ,enviroment = a ,count=4\n", Ui.EventRows(parent)[0].Text);
+            Ui.EditEvent(parent, 0, f => { var d = (Dlg14)f; shown = d.listBox.Items.Count; d.listBox.SelectedIndex = 0; d.button_remove.PerformClick(); d.Close(); });
             Assert.Equal(1, shown);
             Assert.Empty(ev.missionCM);
-            Assert.Equal("采集矿物\t0 missions:\n", Row(parent).Text);
+            Assert.Equal("采集矿物\t0 missions:\n", Ui.EventRows(parent)[0].Text);
         }
         finally { parent.Close(); }
     }

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using MMOEctypeEditor.CompleteConditionDlgs;
 using MMOEctypeEditor.Config;
-using MMOEctypeEditor.ExecuteObjectDlgs;
 using MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs;
 using Xunit;
 
@@ -17,54 +14,21 @@ using Xunit;
 [Collection("UI")]
 public class EventDialogsCTests
 {
-    // The parents are shown, as a button clicks only when it can be selected. EditExecuteObjectDlg
-    // reads its SetScriptDlg parent only on 完成 and 版面完成, unused here.
-    static EditExecuteObjectDlg Trigger(ExecuteObject eo)
-    {
-        var dlg = new EditExecuteObjectDlg();
-        dlg.Init(null, eo);
-        dlg.Show();
-        return dlg;
-    }
-
-    static CompleteConditionDlg Layout(List<ExeEvents> events)
-    {
-        var dlg = new CompleteConditionDlg();
-        dlg.Init(null, new List<CompleteConditions>(), events);
-        dlg.Show();
-        return dlg;
-    }
-
-    static TreeNode Row(Form parent)
-    {
-        return Ui.Controls(parent).OfType<TreeView>().First().Nodes[1].Nodes[0];
-    }
-
     static void Add<T>(Form parent, EventType type, Action<T> fill) where T : Form
     {
-        var eeo = parent as EditExecuteObjectDlg;
-        var ccd = parent as CompleteConditionDlg;
-        (eeo != null ? eeo.combo_Eventtype : ccd.comboBox1).SelectedIndex = (int)type;
-        Button add = eeo != null ? eeo.button2 : ccd.button4;
-        Ui.Run(() => add.PerformClick(), f => { fill((T)f); Ui.Click(f, "确定"); });
+        Ui.AddEvent(parent, type, f => { fill((T)f); Ui.Click(f, "确定"); });
     }
 
-    // Selects the first event row and clicks 编辑 in the parent's context menu.
     static void Edit<T>(Form parent, Action<T> fill) where T : Form
     {
-        TreeNode row = Row(parent);
-        row.TreeView.SelectedNode = row;
-        var menu = (ContextMenuStrip)parent.GetType().GetField("contextMenuStrip1",
-            BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(parent);
-        ToolStripItem item = menu.Items.Cast<ToolStripItem>().First(i => i.Text == "编辑");
-        Ui.Run(() => item.PerformClick(), f => { fill((T)f); Ui.Click(f, "确定"); });
+        Ui.EditEvent(parent, 0, f => { fill((T)f); Ui.Click(f, "确定"); });
     }
 
     [Fact]
     public void AlterGuideAddsAndEditsGuideWithParamRows()
     {
         var eo = new ExecuteObject();
-        var p = Trigger(eo);
+        var p = Ui.Trigger(eo);
         Add<DlgAlterGuide>(p, EventType.ALTERGUIDE, d =>
         {
             d.text_Content.Text = "找村长";
@@ -77,7 +41,7 @@ public class EventDialogsCTests
         var ag = (AlterGuide)eo.m_Events.Single();
         Assert.False(ag.Global);
         Assert.Equal(new[] { "a", "c" }, ag.Params);
-        Assert.Equal("改变指引文字\tcounts=找村长,2 params,findPath?True,target={x=1,y=2}", Row(p).Text);
+        Assert.Equal("改变指引文字\tcounts=找村长,2 params,findPath?True,target={x=1,y=2}", Ui.EventRows(p)[0].Text);
         Edit<DlgAlterGuide>(p, d =>
         {
             Assert.Equal(new object[] { "a", "c" }, d.listBox_Params.Items.Cast<object>());
@@ -90,7 +54,7 @@ public class EventDialogsCTests
         });
         Assert.Same(ag, eo.m_Events.Single());
         Assert.Equal(new[] { "c", "d" }, ag.Params);
-        Assert.Equal("改变指引文字\tcounts=回城,2 params,findPath?False,target={x=3,y=2}", Row(p).Text);
+        Assert.Equal("改变指引文字\tcounts=回城,2 params,findPath?False,target={x=3,y=2}", Ui.EventRows(p)[0].Text);
         p.Close();
     }
 
@@ -98,14 +62,14 @@ public class EventDialogsCTests
     public void PathFindingAddsAndEditsContentAndCurve()
     {
         var events = new List<ExeEvents>();
-        var p = Layout(events);
+        var p = Ui.LayoutEvents(events);
         Add<DlgPathFinding>(p, EventType.PATHFINDING, d => { d.text_Content.Text = "跟我来"; d.text_CurveID.Text = "7"; });
         var pf = (PathFinding)events.Single();
         Assert.True(pf.Global);
         Assert.Equal(7, pf.Curveid);
         Edit<DlgPathFinding>(p, d => { Assert.Equal("跟我来", d.text_Content.Text); d.text_CurveID.Text = "8"; });
         Assert.Equal("跟我来", pf.Content);
-        Assert.Equal("寻路\ttarget curveid:8 , content=跟我来", Row(p).Text);
+        Assert.Equal("寻路\ttarget curveid:8 , content=跟我来", Ui.EventRows(p)[0].Text);
         p.Close();
     }
 
@@ -118,7 +82,7 @@ public class EventDialogsCTests
         try
         {
             var eo = new ExecuteObject();
-            var p = Trigger(eo);
+            var p = Ui.Trigger(eo);
             Add<HPCheckDlg>(p, EventType.HPCHECK, d =>
             {
                 Assert.Equal(0, d.combo_op.SelectedIndex);
@@ -138,7 +102,7 @@ public class EventDialogsCTests
                 d.checkBox_AutoFight.Checked = true;
             });
             Assert.True(hc.BAutoFight);
-            Assert.Equal("血量检测\tid=1001,op=>=,percent=20", Row(p).Text);
+            Assert.Equal("血量检测\tid=1001,op=>=,percent=20", Ui.EventRows(p)[0].Text);
             var xml = new StringWriter();
             hc.Write(xml);
             Assert.Contains("<op>GREATER_OR_EQUAL</op>", xml.ToString());
@@ -154,13 +118,13 @@ public class EventDialogsCTests
     public void TransmitAddsAndEditsPositionAndRotation()
     {
         var events = new List<ExeEvents>();
-        var p = Layout(events);
+        var p = Ui.LayoutEvents(events);
         Add<DlgTransmit>(p, EventType.TRANSMIT, d => { d.text_X.Text = "10"; d.text_Y.Text = "20"; d.text_Rotation.Text = "90"; });
         var t = (Transmit)events.Single();
         Assert.True(t.Global);
         Edit<DlgTransmit>(p, d => { Assert.Equal("10", d.text_X.Text); d.text_Y.Text = "25"; });
         Assert.Equal(25, t.Position.y);
-        Assert.Equal("传送\tposition={x=10,y=25},rotation = 90", Row(p).Text);
+        Assert.Equal("传送\tposition={x=10,y=25},rotation = 90", Ui.EventRows(p)[0].Text);
         p.Close();
     }
 
@@ -168,11 +132,11 @@ public class EventDialogsCTests
     public void AddDescriptionAddsAndEditsContent()
     {
         var eo = new ExecuteObject();
-        var p = Trigger(eo);
+        var p = Ui.Trigger(eo);
         Add<DlgAddDescription>(p, EventType.ADDDESCRIPTION, d => d.text_Content.Text = "第一段");
         Edit<DlgAddDescription>(p, d => { Assert.Equal("第一段", d.text_Content.Text); d.text_Content.Text = "第二段"; });
         Assert.Equal("第二段", ((AddDescription)eo.m_Events.Single()).Content);
-        Assert.Equal("添加描述\tcontent:第二段", Row(p).Text);
+        Assert.Equal("添加描述\tcontent:第二段", Ui.EventRows(p)[0].Text);
         p.Close();
     }
 
@@ -180,12 +144,12 @@ public class EventDialogsCTests
     public void SpecialEffectsAddsAndEditsOpenFlagAndPath()
     {
         var events = new List<ExeEvents>();
-        var p = Layout(events);
+        var p = Ui.LayoutEvents(events);
         Add<SpecialEffects>(p, EventType.SPECIALEFFECT, d => { d.checkBox_Open.Checked = true; d.text_Path.Text = "fx/a"; });
         var se = (SpecialEffect)events.Single();
         Assert.True(se.BIsOpen && se.Global);
         Edit<SpecialEffects>(p, d => { Assert.True(d.checkBox_Open.Checked); d.checkBox_Open.Checked = false; d.text_Path.Text = "fx/b"; });
-        Assert.Equal("副本特效\tpath=fx/b,isopen=False", Row(p).Text);
+        Assert.Equal("副本特效\tpath=fx/b,isopen=False", Ui.EventRows(p)[0].Text);
         p.Close();
     }
 
@@ -193,7 +157,7 @@ public class EventDialogsCTests
     public void ProfessionCGAddsAndEditsRows()
     {
         var eo = new ExecuteObject();
-        var p = Trigger(eo);
+        var p = Ui.Trigger(eo);
         Action<DlgProfessionCG, string, string> add = (d, id, name) =>
         {
             d.text_ProfessionID.Text = id; d.text_CGName.Text = name; d.button_Add.PerformClick();
@@ -205,7 +169,7 @@ public class EventDialogsCTests
             d.button_Remove.PerformClick();
         });
         var pc = (ProfessionCG)eo.m_Events.Single();
-        Assert.Equal("职业CG\tid=1,name=war\nid=2,name=mage\n", Row(p).Text);
+        Assert.Equal("职业CG\tid=1,name=war\nid=2,name=mage\n", Ui.EventRows(p)[0].Text);
         Edit<DlgProfessionCG>(p, d =>
         {
             d.listBox_CG.SelectedIndex = 0;
@@ -213,7 +177,7 @@ public class EventDialogsCTests
             add(d, "4", "thief");
         });
         Assert.Equal(new[] { 2, 4 }, pc.m_ListProCG.Select(m => m.ProfessionID));
-        Assert.Equal("职业CG\tid=2,name=mage\nid=4,name=thief\n", Row(p).Text);
+        Assert.Equal("职业CG\tid=2,name=mage\nid=4,name=thief\n", Ui.EventRows(p)[0].Text);
         p.Close();
     }
 }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using MMOEctypeEditor.CompleteConditionDlgs;
 using MMOEctypeEditor.Config;
-using MMOEctypeEditor.ExecuteObjectDlgs;
 using MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs;
 using Xunit;
 
@@ -13,27 +11,16 @@ using Xunit;
 [Collection("UI")]
 public class EventEditTests
 {
-    private static TreeNode EventRow(Form parent)
-    {
-        TreeView tree = Ui.Controls(parent).OfType<TreeView>().First();
-        tree.SelectedNode = tree.Nodes[1].Nodes[0];
-        return tree.SelectedNode;
-    }
-
     [Fact]
     public void EditingAFollowUpMoveChangesThatMove()
     {
         var move = ExeEvents.Create(EventType.MOVE, true, new object[] { 2, 9, new Rotation(0, 90, 0) });
         var events = new List<ExeEvents> { move };
-        var parent = new CompleteConditionDlg();
-        parent.Init(null, new List<CompleteConditions>(), events);
-        parent.Show();
+        var parent = Ui.LayoutEvents(events);
         try
         {
-            EventRow(parent);
-            var edit = (ToolStripMenuItem)typeof(CompleteConditionDlg).GetField("编辑ToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(parent);
             string prefill = null;
-            Ui.Run(() => edit.PerformClick(), f => { var d = (Dlg11)f; prefill = d.text_PathID.Text; d.text_PathID.Text = "8"; d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (Dlg11)f; prefill = d.text_PathID.Text; d.text_PathID.Text = "8"; d.button_commit.PerformClick(); });
             Assert.Equal("9", prefill);
             Assert.Same(move, Assert.Single(events));
             Assert.Equal(8, ((Move)move).PathID);
@@ -47,12 +34,11 @@ public class EventEditTests
         var eo = new ExecuteObject();
         var guide = ExeEvents.Create(EventType.ALTERGUIDE, false, new object[] { "找村长", new List<string> { "a" }, false, new Vector2(1, 2) });
         eo.AddEvent(guide);
-        var parent = new EditExecuteObjectDlg();
-        parent.Init(null, eo);
-        parent.Show();
+        var parent = Ui.Trigger(eo);
         try
         {
-            TreeNode row = EventRow(parent);
+            TreeNode row = Ui.EventRows(parent)[0];
+            row.TreeView.SelectedNode = row;
             string prefill = null;
             Ui.Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(row.TreeView, new object[] { EventArgs.Empty }),
                 f => { var d = (DlgAlterGuide)f; prefill = d.text_Content.Text; d.text_Content.Text = "回城"; d.button_commit.PerformClick(); });

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using LuaInterface;
 using MMOEctypeEditor;
 using MMOEctypeEditor.Config;
@@ -41,7 +42,7 @@ CompleteConditions = { CompleteConditionType = names }
         {
             Ui.Select(editor, "lua");
             Ui.Run(() => editor.保存为LuaToolStripMenuItem.PerformClick(), Ui.Answer("OK"));
-            Assert.Contains(editor.保存为LuaToolStripMenuItem, editor.文件ToolStripMenuItem.DropDownItems.Cast());
+            Assert.Contains(editor.保存为LuaToolStripMenuItem, editor.文件ToolStripMenuItem.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>());
 
             var vm = new Lua();
             vm.DoString(EnumTables);
@@ -61,17 +62,6 @@ CompleteConditions = { CompleteConditionType = names }
         {
             editor.m_bSaved = true;
             editor.Close();
-        }
-    }
-}
-
-static class MenuItems
-{
-    public static System.Collections.Generic.IEnumerable<System.Windows.Forms.ToolStripItem> Cast(this System.Windows.Forms.ToolStripItemCollection items)
-    {
-        foreach (System.Windows.Forms.ToolStripItem item in items)
-        {
-            yield return item;
         }
     }
 }

@@ -6,7 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MMOEctypeEditor;
+using MMOEctypeEditor.CompleteConditionDlgs;
 using MMOEctypeEditor.Config;
+using MMOEctypeEditor.ExecuteObjectDlgs;
 using Xunit;
 
 /// <summary>
@@ -84,6 +86,52 @@ public static class Ui
                 yield return child;
             }
         }
+    }
+
+    /// <summary>
+    /// An execute object's editor (events not global), shown, as a button clicks only on a shown
+    /// form. It reads its SetScriptDlg parent only on 完成 and 版面完成, so none is given.
+    /// </summary>
+    public static EditExecuteObjectDlg Trigger(ExecuteObject eo)
+    {
+        var dlg = new EditExecuteObjectDlg();
+        dlg.Init(null, eo);
+        dlg.Show();
+        return dlg;
+    }
+
+    /// <summary>A layout's completion-condition editor (events global), shown, with no parent.</summary>
+    public static CompleteConditionDlg LayoutEvents(List<ExeEvents> events)
+    {
+        var dlg = new CompleteConditionDlg();
+        dlg.Init(null, new List<CompleteConditions>(), events);
+        dlg.Show();
+        return dlg;
+    }
+
+    /// <summary>The event rows of either editor's tree.</summary>
+    public static TreeNodeCollection EventRows(Form parent)
+    {
+        return Controls(parent).OfType<TreeView>().First().Nodes[1].Nodes;
+    }
+
+    /// <summary>Picks the type in the editor's event combo and clicks its add button.</summary>
+    public static void AddEvent(Form parent, EventType type, Action<Form> handler)
+    {
+        var eeo = parent as EditExecuteObjectDlg;
+        var ccd = parent as CompleteConditionDlg;
+        (eeo != null ? eeo.combo_Eventtype : ccd.comboBox1).SelectedIndex = (int)type;
+        Button add = eeo != null ? eeo.button2 : ccd.button4;
+        Run(() => add.PerformClick(), handler);
+    }
+
+    /// <summary>Selects the event row and clicks the editor's 编辑 menu item.</summary>
+    public static void EditEvent(Form parent, int row, Action<Form> handler)
+    {
+        TreeNode node = EventRows(parent)[row];
+        node.TreeView.SelectedNode = node;
+        var item = (ToolStripMenuItem)parent.GetType().GetField("编辑ToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(parent);
+        Run(() => item.PerformClick(), handler);
     }
 
     /// <summary>A new temporary folder.</summary>
