@@ -116,7 +116,7 @@ namespace LuaInterface
 
         public object this[object key]
         {
-            get { return Lua.Wrap(table[Lua.Unwrap(key) is double ? Key((double)key) : Lua.Unwrap(key)]); }
+            get { return Lua.Wrap(table[key is double ? Key((double)key) : Lua.Unwrap(key)]); }
             set { table[Lua.Unwrap(key)] = Lua.Unwrap(value); }
         }
 
