@@ -31,7 +31,10 @@ CompleteConditions = { CompleteConditionType = names }
         layout.suffixEvents.Add(ExeEvents.Create(EventType.DIALOG, true, new object[] { 4, "hi", true, 2, 0, 1, 0, false, 1 }));
         var eo = new ExecuteObject();
         eo.AddCondition(ExeCondition.Create(ExeConditionsType.TIMER, new object[] { 5 }));
+        eo.AddCondition(ExeCondition.Create(ExeConditionsType.CHECKVARIABLE, new object[] { "寒冰", "=", "开启" }));
         eo.AddEvent(ExeEvents.Create(EventType.CALLMONSTERS, false, new object[] { 8, new Vector2(3, 4) }));
+        eo.AddEvent(ExeEvents.Create(EventType.PLAYCG, false, new object[] { "opening", true }));
+        eo.AddEvent(ExeEvents.Create(EventType.ACTION, false, new object[] { 4, "wave", 1, 1 }));
         var group = new ExecuteObjectGroup();
         group.AddExecuteObject(eo);
         layout.AddExecuteObjectGroup(group);
@@ -53,10 +56,16 @@ CompleteConditions = { CompleteConditionType = names }
             Assert.Equal(3.5, ((LuaTable)first["area"])["radius"]);
             Assert.Equal(1.0, ((LuaTable)((LuaTable)first["exits"])[1.0])["linkedlayout"]);
             Assert.Equal(30.0, ((LuaTable)((LuaTable)first["conditions"])[1.0])["time"]);
-            Assert.Equal("hi", ((LuaTable)((LuaTable)first["suffixevents"])[1.0])["content"]);
+            var dialog = (LuaTable)((LuaTable)first["suffixevents"])[1.0];
+            Assert.Equal("hi", dialog["content"]);
+            Assert.Equal(true, dialog["bubble"]);
             var script = (LuaTable)((LuaTable)((LuaTable)first["scripts"])[1.0])["executeObjects"];
+            Assert.Equal("寒冰", ((LuaTable)((LuaTable)((LuaTable)script[1.0])["conditions"])[2.0])["id"]);
             var events = (LuaTable)((LuaTable)script[1.0])["events"];
             Assert.Equal("CALLMONSTERS", ((LuaTable)events[1.0])["type"]);
+            Assert.Equal("opening", ((LuaTable)events[2.0])["name"]);
+            Assert.Equal(true, ((LuaTable)events[2.0])["canSkip"]);
+            Assert.Equal("wave", ((LuaTable)events[3.0])["action"]);
         }
         finally
         {

@@ -69,9 +69,7 @@ namespace MMOEctypeEditor.Config
         public override void ToLua(StreamWriter sw, int tabCount)
         {
             base.ToLua(sw, tabCount);
-            // The id is written without quotes, so in Lua it reads as a bare identifier, unlike
-            // value, which is quoted.
-            sw.Write(LuaManager.Tabs(tabCount) + "id = " + m_ID.ToString() + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "id = \"" + m_ID.ToString() + "\",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "operator = \"" + m_Operator + "\",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "value = \"" + m_Value + "\",\n");
         }

@@ -201,7 +201,7 @@ namespace MMOEctypeEditor.Config
             base.ToLua(sw, tabCount);
             sw.Write(LuaManager.Tabs(tabCount) + "characterID = " + m_CharacterID.ToString() + ",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "content = \"" + content + "\",\n");
-            sw.Write(LuaManager.Tabs(tabCount) + "bubble = " + m_bBubble.ToString() + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "bubble = " + m_bBubble.ToString().ToLower() + ",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "time = " + m_LastTime.ToString() + ",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "audioID = " + m_AudioID.ToString() + ",\n");
         }
@@ -357,7 +357,7 @@ namespace MMOEctypeEditor.Config
         {
             base.ToLua(sw, tabCount);
             sw.Write(LuaManager.Tabs(tabCount) + "id = " + m_ID.ToString() + ",\n");
-            sw.Write(LuaManager.Tabs(tabCount) + "action = " + m_Action.ToString() +",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "action = \"" + m_Action.ToString() + "\",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "playType = " + m_PlayType.ToString() + ",\n");
         }
 

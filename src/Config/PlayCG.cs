@@ -57,12 +57,8 @@ namespace MMOEctypeEditor.Config
         public override void ToLua(StreamWriter sw, int tabCount)
         {
             base.ToLua(sw, tabCount);
-            // The name goes out unquoted, so Lua reads it as an identifier or an expression rather
-            // than a string.
-            sw.Write(LuaManager.Tabs(tabCount) + "name = " + m_CGID + ",\n");
-            // bool.ToString gives "True" or "False", which Lua reads as identifiers rather than
-            // the keywords true and false.
-            sw.Write(LuaManager.Tabs(tabCount) + "canSkip = " + m_bCanSkip.ToString() + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "name = \"" + m_CGID + "\",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "canSkip = " + m_bCanSkip.ToString().ToLower() + ",\n");
         }
 
         public override void Write(TextWriter tw)
