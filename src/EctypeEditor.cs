@@ -819,8 +819,9 @@ namespace MMOEctypeEditor
         }
         public void 删除版面ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Deleting a layout drops every line that starts or ends on its button. The lines are
-            // collected first because a list cannot be changed while it is being enumerated.
+            // Deleting a layout drops every line that starts or ends on its button, with its model
+            // link (RemoveLine). The lines are collected first because a list cannot be changed
+            // while it is being enumerated.
             if (DialogResult.No == MessageBox.Show("确定删除版面？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation))
                 return;
             Button btn = ((sender as ToolStripMenuItem).GetCurrentParent() as ContextMenuStrip).SourceControl as Button;
@@ -834,7 +835,7 @@ namespace MMOEctypeEditor
             }
             foreach (LayoutLine pLayout in lineList)
             {
-                m_LaytouLines.Remove(pLayout);
+                RemoveLine(pLayout);
             }
 
             m_CurrentEctype.RemoveLayout(m_Mapping[btn]);
@@ -1550,9 +1551,14 @@ namespace MMOEctypeEditor
 
         private void toolStripMenuItem4_Click(object sender, EventArgs e)
         {                        
+            // The open dungeon, with its unsaved edits, is the one that is shifted and saved; once
+            // saved (a cancel leaves m_bSaved as it was), the window shows the shifted values.
+            EctypeManager.Instance.ModifyEctype(m_CurrentEctype);
             MapOffset dlg = new MapOffset();
             dlg.Init(this);
             dlg.ShowDialog();         
+            if (m_CurrentEctype != null && m_bSaved)
+                RefreshInfos();
         }
 
         /// <summary>

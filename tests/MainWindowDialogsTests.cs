@@ -108,6 +108,9 @@ public class MainWindowDialogsTests
         var editor = Ui.Editor(ws);
         try
         {
+            // beta is open and saved, which reloads the dungeon list behind the open one.
+            Ui.Select(editor, "beta");
+            Ui.Run(() => editor.保存ToolStripMenuItem.PerformClick(), Ui.Answer("OK"));
             // The menu item is private: it is read by reflection and clicked.
             var item = (ToolStripMenuItem)typeof(EctypeEditor).GetField("toolStripMenuItem4", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
             Ui.Run(() => item.PerformClick(), f =>
@@ -122,6 +125,11 @@ public class MainWindowDialogsTests
             Assert.Equal("1,1 12,22 13,23 14,24 10,20", Text(a.StoryExitPosition, a.Layouts[0].InitPos, a.Layouts[0].RevivePoint,
                 ((Transmit)a.Layouts[0].SuffixEvents[0]).Position, a.Layouts[1].InitPos));
             Assert.Equal("105,205 6,6", Text(b.StoryExitPosition, b.Layouts[0].InitPos));
+            Assert.Equal("105", editor.Controls.Find("text_exitpositionx", true)[0].Text);
+
+            Ui.Run(() => editor.保存ToolStripMenuItem.PerformClick(), Ui.Answer("OK"));
+            b = (Ectype)EctypeManager.LoadFromXml(Path.Combine(ws, "beta.xml"), typeof(Ectype));
+            Assert.Equal("105,205", Text(b.StoryExitPosition));
         }
         finally
         {

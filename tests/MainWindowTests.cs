@@ -147,6 +147,13 @@ public class MainWindowTests : IDisposable
 
         Ui.Run(() => Menu(LayoutButton(created.LayoutID), editor.删除版面ToolStripMenuItem), Ui.Answer("Yes"));
         Assert.DoesNotContain(created, editor.m_CurrentEctype.m_Layouts);
+
+        // Layout 1, joined from layout 0, is deleted; the next new layout takes its id.
+        Ui.Run(() => Menu(LayoutButton(1), editor.删除版面ToolStripMenuItem), Ui.Answer("Yes"));
+        editor.创建版面ToolStripMenuItem.PerformClick();
+        Save();
+        Ui.Select(editor, "layouts");
+        Assert.Empty(editor.m_LaytouLines);
     }
 
     [Fact]
