@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using MMOEctypeEditor.Config;
@@ -75,12 +76,12 @@ namespace MMOEctypeEditor
         }
 
         /// <summary>
-        /// The new ID is the count plus one. For example, with passages 1, 2 and 3 present it gets
-        /// 4. After a deletion, IDs can repeat, because existing passages are not renumbered.
+        /// The new ID is the highest one plus one. For example, with passages 2 and 3 present it
+        /// gets 4, so after a deletion no ID repeats; existing passages are not renumbered.
         /// </summary>
         public void AddItem(Passage area, SetLayoutParamsDlg.EditType type)
         {
-            area.PassageID = this.m_Areas.Count + 1;
+            area.PassageID = this.m_Areas.Count == 0 ? 1 : this.m_Areas.Max(p => p.PassageID) + 1;
             int index = box_Enter.Items.Add(area.Info());
             m_Areas.Add(area);
             m_Mapping.Add(index, area);
@@ -88,9 +89,11 @@ namespace MMOEctypeEditor
 
         public void button2_Click(object sender, EventArgs e)
         {
-            AreaDlg dlg = new AreaDlg();
-            dlg.Init(this);
-            dlg.ShowDialog();
+            using (AreaDlg dlg = new AreaDlg())
+            {
+                dlg.Init(this);
+                dlg.ShowDialog();
+            }
         }
 
         public void Delete_Click(object sender, EventArgs e)

@@ -121,13 +121,22 @@ public class LayoutDialogsTests
                     Ui.Click(d, "完成");
                 },
                 area("7", "0"),
-                f => { Ui.Click(f, "插入"); Ui.Click(f, "完成"); },
-                area("9", "1"));
+                f =>
+                {
+                    var d = (LayoutEnterDlg)f;
+                    Ui.Click(d, "插入");
+                    Ui.Click(d, "插入");
+                    d.box_Enter.SelectedIndex = 0;
+                    Ui.Click(d, "删除");
+                    Ui.Click(d, "插入");
+                    Ui.Click(d, "完成");
+                },
+                area("9", "1"), area("10", "1"), area("11", "1"));
             Layout layout = editor.m_CurrentEctype.m_Layouts[0];
             Assert.Equal(1, entrancesShown);
             Assert.Empty(layout.m_Enters);
-            Passage exit = Assert.Single(layout.m_Exits);
-            Assert.Equal(new[] { 1, 9, 1 }, new[] { exit.PassageID, exit.CurveID, exit.LinkedLayout });
+            // A passage added after a deletion takes a new ID, not one still in use.
+            Assert.Equal(new[] { 2, 10, 1, 3, 11, 1 }, layout.m_Exits.SelectMany(exit => new[] { exit.PassageID, exit.CurveID, exit.LinkedLayout }));
         }
         finally
         {
@@ -165,6 +174,8 @@ public class LayoutDialogsTests
                 Button ok = Ui.Controls(f).OfType<Button>().FirstOrDefault(b => b.Text == "确定");
                 if (ok != null) ok.PerformClick(); else f.Close();
             };
+            // Text that is not a number is refused with a message (answered by the next handler).
+            Action<Form> refusedThenFilled(string[] bad, params string[] values) => f => { fill(bad)(f); fill(values)(f); };
             Menu(editor, editor.参数设置ToolStripMenuItem,
                 f => { Ui.Click(f, "完成条件"); Ui.Click(f, "取消"); },
                 f =>
@@ -175,7 +186,7 @@ public class LayoutDialogsTests
                     }
                     Ui.Click(f, "完成");
                 },
-                fill("5", "100"), fill("30"), fill("12"), fill("hp", "3"));
+                refusedThenFilled(new[] { "5", "x" }, "5", "100"), Ui.Answer("OK"), refusedThenFilled(new[] { "" }, "30"), Ui.Answer("OK"), fill("12"), fill("hp", "3"));
             CompleteConditions[] conditions = editor.m_CurrentEctype.m_Layouts[0].CompleteConditions;
             Assert.Equal(new[] { typeof(DamageValue), typeof(SurviveTime), typeof(SpecialSwitch), typeof(Variator) }, conditions.Select(c => c.GetType()));
             var damage = (DamageValue)conditions[0];

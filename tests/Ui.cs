@@ -20,13 +20,15 @@ public static class Ui
     /// <summary>
     /// Runs act; every form that opens meanwhile is handed to the next handler. A form with no
     /// handler left is closed. Returns the title and text (a message box's message, a dialog's
-    /// labels) of the forms that were seen, in order.
+    /// labels) of the forms that were seen, in order. A handler that throws closes its form, and
+    /// Run throws that exception once act returns.
     /// </summary>
     public static List<string> Run(Action act, params Action<Form>[] handlers)
     {
         var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
         var texts = new List<string>();
         int next = 0;
+        Exception failure = null;
         var timer = new Timer { Interval = 30 };
         timer.Tick += (s, e) =>
         {
@@ -39,7 +41,18 @@ public static class Ui
             var message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             texts.Add(form.Text + ":" + (message != null ? message.GetValue(form) : string.Join("|", Controls(form).OfType<Label>().Select(l => l.Text))));
             Action<Form> handler = next < handlers.Length ? handlers[next++] : f => f.Close();
-            form.BeginInvoke(new Action(() => handler(form)));
+            form.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    handler(form);
+                }
+                catch (Exception e2)
+                {
+                    failure = failure ?? e2;
+                    form.Close();
+                }
+            }));
         };
         timer.Start();
         try
@@ -50,6 +63,10 @@ public static class Ui
         {
             timer.Stop();
             timer.Dispose();
+        }
+        if (failure != null)
+        {
+            throw failure;
         }
         Assert.Equal(handlers.Length, next);
         return texts;

@@ -162,7 +162,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// </summary>
         public void button1_Click(object sender, EventArgs e)
         {
-            Form form = new Form();
+            Form form;
             CompleteConditionType type = (CompleteConditionType)combo_ConditionType.SelectedIndex;
 
             switch (type)
@@ -190,9 +190,10 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                         break;
                     }
                 default:
-                    break;
+                    return;
             }
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
@@ -588,6 +589,12 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// </summary>
         private void OnTreeViewClick(object sender, MouseEventArgs e)
         {
+            // A right click does not select by itself, so the entry under the pointer (or none) is
+            // selected first and the menu acts on it.
+            if (e.Button == MouseButtons.Right)
+            {
+                treeView1.SelectedNode = treeView1.GetNodeAt(e.Location);
+            }
             if (treeView1.SelectedNode == null)
             {
                 return;

@@ -37,13 +37,16 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// <param name="e"></param>
         public void button1_Click(object sender,EventArgs e)
         {
-            // Empty or non-numeric text throws FormatException here, before anything reaches the
-            // parent, so no condition is added and Close is skipped.
-            int npcID = Convert.ToInt32(this.text_CharacterID.Text);
+            // Empty or non-numeric text is refused before anything reaches the parent, and the
+            // dialog stays open.
+            if (!int.TryParse(this.text_CharacterID.Text, out int npcID) || !double.TryParse(this.text_Value.Text, out double v))
+            {
+                MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             // Only the three listed labels map to their own sign; any other text, including the
             // fourth item or an empty box, becomes "!=".
             string optype = this.comboBox1.Text == "大于" ? ">" : this.comboBox1.Text == "等于" ? "=" : this.comboBox1.Text == "小于" ? "<" : "!=";
-            double v = Convert.ToDouble(this.text_Value.Text);
             object[] list = new object[] { npcID, optype, v };
             Config.CompleteConditions cc = Config.CompleteConditions.Create(Config.CompleteConditionType.DAMAGEVALUE, list);
             // Init must run first: type stays 0 otherwise and falls to the Dlg12 branch.

@@ -59,9 +59,13 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         public void button_Commit_Click(object sender, EventArgs e)
         {
             // Time and switch ID are both read as a single Int32, e.g. "30" becomes { 30 }; empty
-            // or non-numeric text throws FormatException, so nothing is added and Close is
-            // skipped.
-            object[] list = new object[] { Convert.ToInt32(this.text_Value.Text) };
+            // or non-numeric text is refused, so nothing is added and the dialog stays open.
+            if (!int.TryParse(this.text_Value.Text, out int value))
+            {
+                MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            object[] list = new object[] { value };
             Config.CompleteConditions cc = Config.CompleteConditions.Create(type, list);
             // dlgType is set by whichever Init overload ran; anything but 1, including 0 when Init
             // was skipped, routes to Dlg12.

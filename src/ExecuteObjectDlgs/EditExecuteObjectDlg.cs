@@ -208,6 +208,10 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
         /// </summary>
         public void MouseClickOnInfoTree(object sender, MouseEventArgs e)
         {
+            // A right click does not select by itself, so the entry under the pointer (or none) is
+            // selected first and Delete and Edit act on it.
+            if (e.Button == MouseButtons.Right)
+                infoTree.SelectedNode = infoTree.GetNodeAt(e.Location);
             if (infoTree.SelectedNode == null)
                 return;
             if (infoTree.SelectedNode == conditionRoot || infoTree.SelectedNode == EventRoot)

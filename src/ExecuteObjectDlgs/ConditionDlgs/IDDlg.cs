@@ -87,14 +87,19 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 			this.textBox1.Text = controller.ID.ToString();
 		}
 		/// <summary>
-		/// The only parameter is an int ID. Convert.ToInt32 throws on empty, non-numeric or
-		/// out-of-range text, which leaves the dialog open with nothing added or altered.
+		/// The only parameter is an int ID. Empty, non-numeric or out-of-range text is refused,
+		/// which leaves the dialog open with nothing added or altered.
 		/// </summary>
 		public void button_commit_Click(object sender, EventArgs e)
 		{
+			if (!int.TryParse(this.textBox1.Text, out int id))
+			{
+				MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
 			object[] array = new object[]
 			{
-				Convert.ToInt32(this.textBox1.Text)
+				id
 			};
 			if (this.isNew)
 			{

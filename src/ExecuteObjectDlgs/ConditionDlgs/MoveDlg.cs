@@ -138,8 +138,14 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 		}
 		public void button1_Click(object sender, EventArgs e)
 		{
-			Vector2 vector = new Vector2(Convert.ToDouble(this.X1.Text), Convert.ToDouble(this.Y1.Text));
-			Vector2 vector2 = new Vector2(Convert.ToDouble(this.X2.Text), Convert.ToDouble(this.Y2.Text));
+			if (!double.TryParse(this.X1.Text, out double x1) || !double.TryParse(this.Y1.Text, out double y1)
+				|| !double.TryParse(this.X2.Text, out double x2) || !double.TryParse(this.Y2.Text, out double y2))
+			{
+				MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+			Vector2 vector = new Vector2(x1, y1);
+			Vector2 vector2 = new Vector2(x2, y2);
 			object[] parameters = new object[]
 			{
 				vector, 

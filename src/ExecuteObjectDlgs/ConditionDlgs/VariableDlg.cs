@@ -96,8 +96,8 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 		}
 		/// <summary>
 		/// For HPPERCENT the labels read monster template ID and percent, and for any other type
-		/// they read variable name and value. When editing, only an HPPERCENT condition refills the
-		/// boxes and the operator.
+		/// they read variable name and value. When editing, the condition refills the boxes and the
+		/// operator.
 		/// </summary>
 		public void Init(EditExecuteObjectDlg parent, ExeConditionsType type, ExeCondition ec = null)
 		{
@@ -120,29 +120,38 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 			}
 			this.isNew = false;
 			this.curr = ec;
+			string op;
 			if (type == ExeConditionsType.HPPERCENT)
 			{
 				HPPercent hPPercent = ec as HPPercent;
 				this.text_ID.Text = hPPercent.MonsterID.ToString();
 				this.text_Value.Text = hPPercent.Percent.ToString();
-				// Any operator other than ">", "<" or "=" selects index 3, the "!=" entry.
-				if (hPPercent.Operator == ">")
-				{
-					this.combo_op.SelectedIndex = 0;
-					return;
-				}
-				if (hPPercent.Operator == "<")
-				{
-					this.combo_op.SelectedIndex = 1;
-					return;
-				}
-				if (hPPercent.Operator == "=")
-				{
-					this.combo_op.SelectedIndex = 2;
-					return;
-				}
-				this.combo_op.SelectedIndex = 3;
+				op = hPPercent.Operator;
 			}
+			else
+			{
+				CheckVariator checkVariator = ec as CheckVariator;
+				this.text_ID.Text = checkVariator.ID;
+				this.text_Value.Text = checkVariator.Value;
+				op = checkVariator.Operator;
+			}
+			// Any operator other than ">", "<" or "=" selects index 3, the "!=" entry.
+			if (op == ">")
+			{
+				this.combo_op.SelectedIndex = 0;
+				return;
+			}
+			if (op == "<")
+			{
+				this.combo_op.SelectedIndex = 1;
+				return;
+			}
+			if (op == "=")
+			{
+				this.combo_op.SelectedIndex = 2;
+				return;
+			}
+			this.combo_op.SelectedIndex = 3;
 		}
 		/// <summary>
 		/// Maps the combo index to the stored operator: 0 "&gt;", 1 "&lt;", 2 "=", 3 "!=". This
@@ -175,14 +184,19 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 			object[] array = new object[0];
 			ExeCondition cc;
 			// HPPERCENT parameters are typed int, string, double. Other types keep the ID and the
-			// value as raw text. Convert throws on bad input before anything is added or altered.
+			// value as raw text. Bad numbers are refused before anything is added or altered.
 			if (this.type == ExeConditionsType.HPPERCENT)
 			{
+				if (!int.TryParse(this.text_ID.Text, out int monsterID) || !double.TryParse(this.text_Value.Text, out double percent))
+				{
+					MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					return;
+				}
 				object[] parameters = new object[]
 				{
-					Convert.ToInt32(this.text_ID.Text),
+					monsterID,
 					this.GetOperator(selectedIndex),
-					Convert.ToDouble(this.text_Value.Text)
+					percent
 				};
 				array = parameters;
 				cc = ExeCondition.Create(this.type, parameters);

@@ -76,8 +76,6 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
             combo_ConditionType.Items.AddRange(new object[] {
                 "血量伤害",
                 "存活时间",
-                "杀怪计数",
-                "采集矿物",
                 "特定开关开启",
                 "满足变量",
                 "手动文字"});

@@ -94,7 +94,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 
         public void button1_Click(object sender, EventArgs e)
         {
-            Form dlg = new Form();
+            Form dlg;
             // The combo's item order must match CompleteConditionType values, since the selected
             // position is cast straight to the enum; with nothing selected this gives -1.
             var type = (CompleteConditionType)combo_ConditionType.SelectedIndex;
@@ -123,8 +123,13 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
                 singleTextDlg.Init(this);
                 dlg = singleTextDlg;
             }
-            // For types with no branch here, an empty plain Form is shown and nothing is added.
+            else
+            {
+                // With nothing selected no dialog opens and nothing is added.
+                return;
+            }
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         public void button2_Click(object sender, EventArgs e)
