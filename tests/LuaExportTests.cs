@@ -28,7 +28,7 @@ CompleteConditions = { CompleteConditionType = names }
         layout.LayoutArea = Area.Create(AreaType.CIRCULAR, new object[] { new Vector2(1, 2), 3.5 });
         layout.m_Exits.Add(new Passage(1, 9, 1));
         layout.m_CompleteConditions.Add(CompleteConditions.Create(CompleteConditionType.SURVIVETIME, new object[] { 30 }));
-        layout.suffixEvents.Add(ExeEvents.Create(EventType.DIALOG, true, new object[] { 4, "hi", true, 2, 0, 1, 0, false, 1 }));
+        layout.suffixEvents.Add(ExeEvents.Create(EventType.DIALOG, true, new object[] { 4, "他说：\"走\"\n好", true, 2, 0, 1, 0, false, 1 }));
         var eo = new ExecuteObject();
         eo.AddCondition(ExeCondition.Create(ExeConditionsType.TIMER, new object[] { 5 }));
         eo.AddCondition(ExeCondition.Create(ExeConditionsType.CHECKVARIABLE, new object[] { "寒冰", "=", "开启" }));
@@ -57,7 +57,7 @@ CompleteConditions = { CompleteConditionType = names }
             Assert.Equal(1.0, ((LuaTable)((LuaTable)first["exits"])[1.0])["linkedlayout"]);
             Assert.Equal(30.0, ((LuaTable)((LuaTable)first["conditions"])[1.0])["time"]);
             var dialog = (LuaTable)((LuaTable)first["suffixevents"])[1.0];
-            Assert.Equal("hi", dialog["content"]);
+            Assert.Equal("他说：\"走\"\n好", dialog["content"]);
             Assert.Equal(true, dialog["bubble"]);
             var script = (LuaTable)((LuaTable)((LuaTable)first["scripts"])[1.0])["executeObjects"];
             Assert.Equal("寒冰", ((LuaTable)((LuaTable)((LuaTable)script[1.0])["conditions"])[2.0])["id"]);

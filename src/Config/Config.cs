@@ -200,7 +200,7 @@ namespace MMOEctypeEditor.Config
             // the caller opens.
             base.ToLua(sw, tabCount);
             sw.Write(LuaManager.Tabs(tabCount) + "characterID = " + m_CharacterID.ToString() + ",\n");
-            sw.Write(LuaManager.Tabs(tabCount) + "content = \"" + content + "\",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "content = \"" + LuaManager.Escape(content) + "\",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "bubble = " + m_bBubble.ToString().ToLower() + ",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "time = " + m_LastTime.ToString() + ",\n");
             sw.Write(LuaManager.Tabs(tabCount) + "audioID = " + m_AudioID.ToString() + ",\n");

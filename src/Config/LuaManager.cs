@@ -53,6 +53,15 @@ namespace MMOEctypeEditor.Config
             }
             return result;
         }
+
+        /// <summary>
+        /// The text as it goes between the double quotes of a Lua string: backslash, double quote
+        /// and line breaks are escaped. Null gives an empty string.
+        /// </summary>
+        public static string Escape(string text)
+        {
+            return (text ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n").Replace("\r", "\\r");
+        }
         public LuaManager()
         {
         }
