@@ -28,6 +28,7 @@ CompleteConditions = { CompleteConditionType = names }
         layout.LayoutArea = Area.Create(AreaType.CIRCULAR, new object[] { new Vector2(1, 2), 3.5 });
         layout.m_Exits.Add(new Passage(1, 9, 1));
         layout.m_CompleteConditions.Add(CompleteConditions.Create(CompleteConditionType.SURVIVETIME, new object[] { 30 }));
+        layout.m_CompleteConditions.Add(CompleteConditions.Create(CompleteConditionType.GUIDETEXT, new object[] { 6, "找村长" }));
         layout.suffixEvents.Add(ExeEvents.Create(EventType.DIALOG, true, new object[] { 4, "他说：\"走\"\n好", true, 2, 0, 1, 0, false, 1 }));
         var eo = new ExecuteObject();
         eo.AddCondition(ExeCondition.Create(ExeConditionsType.TIMER, new object[] { 5 }));
@@ -56,6 +57,9 @@ CompleteConditions = { CompleteConditionType = names }
             Assert.Equal(3.5, ((LuaTable)first["area"])["radius"]);
             Assert.Equal(1.0, ((LuaTable)((LuaTable)first["exits"])[1.0])["linkedlayout"]);
             Assert.Equal(30.0, ((LuaTable)((LuaTable)first["conditions"])[1.0])["time"]);
+            var guide = (LuaTable)((LuaTable)first["conditions"])[2.0];
+            Assert.Equal(6.0, guide["id"]);
+            Assert.Equal("找村长", guide["text"]);
             var dialog = (LuaTable)((LuaTable)first["suffixevents"])[1.0];
             Assert.Equal("他说：\"走\"\n好", dialog["content"]);
             Assert.Equal(true, dialog["bubble"]);

@@ -294,7 +294,7 @@ namespace MMOEctypeEditor.Config
         #endregion
     }
     /// <summary>
-    /// Overrides only Info and Write, so Export, ToLua and ToString emit just the type.
+    /// Does not override ToString, which emits just the type.
     /// </summary>
     public class GuideText : CompleteConditions
     {
@@ -310,12 +310,24 @@ namespace MMOEctypeEditor.Config
             ID = (int)objs[0];
             Text = objs[1] as string;
         }
+        public override void Export(StreamWriter sw)
+        {
+            base.Export(sw);
+            sw.Write(m_ID.ToString() + "\n");
+            sw.Write(m_Text + "\n");
+        }
 
         public override string Info()
         {
             // The base Info already ends in a tab, so there are two tabs before id, e.g. name,
             // tab, tab, then id=3,text="...".
             return base.Info() + string.Format("\tid={0},text=\"{1}\"",ID,Text);
+        }
+        public override void ToLua(StreamWriter sw, int tabCount)
+        {
+            base.ToLua(sw, tabCount);
+            sw.Write(LuaManager.Tabs(tabCount) + "id = " + m_ID.ToString() + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "text = \"" + LuaManager.Escape(m_Text) + "\",\n");
         }
         public override void Write(System.IO.TextWriter tw)
         {
