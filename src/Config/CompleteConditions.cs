@@ -211,11 +211,12 @@ namespace MMOEctypeEditor.Config
             m_ControllerID = (int)parameters[0];
         }
         /// <summary>
-        /// Writes only the type line. ControllerID is not part of the plain-text output.
+        /// Writes the type line, then ControllerID on a line of its own.
         /// </summary>
         public override void Export(StreamWriter sw)
         {
             base.Export(sw);
+            sw.Write(m_ControllerID.ToString() + "\n");
         }
         public override string Info()
         {
