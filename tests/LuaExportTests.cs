@@ -33,6 +33,7 @@ CompleteConditions = { CompleteConditionType = names }
         var eo = new ExecuteObject();
         eo.AddCondition(ExeCondition.Create(ExeConditionsType.TIMER, new object[] { 5 }));
         eo.AddCondition(ExeCondition.Create(ExeConditionsType.CHECKVARIABLE, new object[] { "寒冰", "=", "开启" }));
+        eo.AddCondition(ExeCondition.Create(ExeConditionsType.LAYOUTCOMPLETEDEXECUTION, new object[] { 1 }));
         eo.AddEvent(ExeEvents.Create(EventType.CALLMONSTERS, false, new object[] { 8, new Vector2(3, 4) }));
         eo.AddEvent(ExeEvents.Create(EventType.PLAYCG, false, new object[] { "opening", true }));
         eo.AddEvent(ExeEvents.Create(EventType.ACTION, false, new object[] { 4, "wave", 1, 1 }));
@@ -65,6 +66,7 @@ CompleteConditions = { CompleteConditionType = names }
             Assert.Equal(true, dialog["bubble"]);
             var script = (LuaTable)((LuaTable)((LuaTable)first["scripts"])[1.0])["executeObjects"];
             Assert.Equal("寒冰", ((LuaTable)((LuaTable)((LuaTable)script[1.0])["conditions"])[2.0])["id"]);
+            Assert.Equal(1.0, ((LuaTable)((LuaTable)((LuaTable)script[1.0])["conditions"])[3.0])["layoutID"]);
             var events = (LuaTable)((LuaTable)script[1.0])["events"];
             Assert.Equal("CALLMONSTERS", ((LuaTable)events[1.0])["type"]);
             Assert.Equal("opening", ((LuaTable)events[2.0])["name"]);

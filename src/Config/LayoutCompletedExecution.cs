@@ -34,12 +34,21 @@ namespace MMOEctypeEditor.Config
             id = (int)objs[0];
         }
 
-        /// <summary>
-        /// Its Export and ToLua come from the base class, so they output only the type code.
-        /// </summary>
+        public override void Export(StreamWriter sw)
+        {
+            base.Export(sw);
+            sw.Write(id.ToString() + "\n");
+        }
+
         public override string Info()
         {
             return base.Info() + string.Format("layout_id = {0}", id);
+        }
+
+        public override void ToLua(StreamWriter sw, int tabCount)
+        {
+            base.ToLua(sw, tabCount);
+            sw.Write(LuaManager.Tabs(tabCount) + "layoutID = " + id.ToString() + ",\n");
         }
 
         public override void Write(TextWriter tw)
