@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using LuaInterface;
 using MMOEctypeEditor;
 using MMOEctypeEditor.Config;
@@ -41,8 +43,16 @@ CompleteConditions = { CompleteConditionType = names }
         group.AddExecuteObject(eo);
         layout.AddExecuteObjectGroup(group);
         EctypeManager.SaveToFile(Path.Combine(ws, "lua.xml"), ectype);
+        Ectype comma = new Ectype { Name = "comma", FilePath = "comma" };
+        var hp = new ExecuteObject();
+        hp.AddCondition(ExeCondition.Create(ExeConditionsType.HPPERCENT, new object[] { 2, "<", 12.5 }));
+        var hpGroup = new ExecuteObjectGroup();
+        hpGroup.AddExecuteObject(hp);
+        comma.m_Layouts[0].AddExecuteObjectGroup(hpGroup);
+        EctypeManager.SaveToFile(Path.Combine(ws, "comma.xml"), comma);
 
         EctypeEditor editor = Ui.Editor(ws, lua);
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
         try
         {
             Ui.Select(editor, "lua");
@@ -72,9 +82,18 @@ CompleteConditions = { CompleteConditionType = names }
             Assert.Equal("opening", ((LuaTable)events[2.0])["name"]);
             Assert.Equal(true, ((LuaTable)events[2.0])["canSkip"]);
             Assert.Equal("wave", ((LuaTable)events[3.0])["action"]);
+
+            // On a machine whose culture writes a decimal comma.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Ui.Select(editor, "comma");
+            Ui.Run(() => editor.保存为LuaToolStripMenuItem.PerformClick(), Ui.Answer("OK"));
+            table = (LuaTable)vm.DoString(File.ReadAllText(Path.Combine(lua, "comma.lua")))[0];
+            script = (LuaTable)((LuaTable)((LuaTable)((LuaTable)table["layouts"])[1.0])["scripts"])[1.0];
+            Assert.Equal(12.5, ((LuaTable)((LuaTable)((LuaTable)((LuaTable)script["executeObjects"])[1.0])["conditions"])[1.0])["percent"]);
         }
         finally
         {
+            Thread.CurrentThread.CurrentCulture = culture;
             editor.m_bSaved = true;
             editor.Close();
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 
 namespace MMOEctypeEditor.Config
@@ -59,8 +60,7 @@ namespace MMOEctypeEditor.Config
             base.Export(sw);
             sw.Write(m_MonsterID.ToString() + "\n");
             sw.Write(m_Operator + "\n");
-            // double.ToString uses the current culture, so on some systems 0.5 comes out as "0,5".
-            sw.Write(m_Percent.ToString() + "\n");
+            sw.Write(m_Percent.ToString(CultureInfo.InvariantCulture) + "\n");
         }
 
         public override string Info()
@@ -75,7 +75,7 @@ namespace MMOEctypeEditor.Config
             // The operator is written as a quoted Lua string, while the XML export converts it
             // through op_mapping instead.
             sw.Write(LuaManager.Tabs(tabCount) + "operator = \"" + Operator + "\",\n");
-            sw.Write(LuaManager.Tabs(tabCount) + "percent = " + m_Percent.ToString() + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "percent = " + m_Percent.ToString(CultureInfo.InvariantCulture) + ",\n");
         }
 
         public override void Write(TextWriter tw)
@@ -88,7 +88,7 @@ namespace MMOEctypeEditor.Config
             // stops partway through.
             tw.WriteLine("<op>{0}</op>", LuaManager.op_mapping[m_Operator]);
             tw.WriteLine("<!--百分比值-->");
-            tw.WriteLine("<percent>{0}</percent>", m_Percent);
+            tw.WriteLine("<percent>{0}</percent>", m_Percent.ToString(CultureInfo.InvariantCulture));
         }
     }
 }
