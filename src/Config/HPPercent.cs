@@ -65,7 +65,7 @@ namespace MMOEctypeEditor.Config
 
         public override string Info()
         {
-            return base.Info() + string.Format("id={0},op={1},percent{2}", m_MonsterID, m_Operator, m_Percent);
+            return base.Info() + string.Format("id={0},op={1},percent={2}", m_MonsterID, m_Operator, m_Percent);
         }
 
         public override void ToLua(StreamWriter sw, int tabCount)
