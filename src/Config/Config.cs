@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml.Serialization;
 /********************************************
@@ -1088,9 +1089,7 @@ namespace MMOEctypeEditor.Config
         public override void Export(StreamWriter sw)
         {
             base.Export(sw);
-            // double.ToString follows the current culture, so the decimal separator in the text
-            // and Lua output depends on the machine.
-            sw.Write(m_Time.ToString() + "\n");
+            sw.Write(m_Time.ToString(CultureInfo.InvariantCulture) + "\n");
         }
 
         public override string Info()
@@ -1101,14 +1100,14 @@ namespace MMOEctypeEditor.Config
         public override void ToLua(StreamWriter sw, int tabCount)
         {
             base.ToLua(sw,tabCount);
-            sw.Write(LuaManager.Tabs(tabCount) + "time = " + m_Time.ToString() + ",\n");
+            sw.Write(LuaManager.Tabs(tabCount) + "time = " + m_Time.ToString(CultureInfo.InvariantCulture) + ",\n");
         }
 
         public override void Write(TextWriter tw)
         {
             base.Write(tw);
             tw.WriteLine("<!--延迟时间-->");
-            tw.WriteLine("<time>{0}</time>", m_Time);
+            tw.WriteLine("<time>{0}</time>", m_Time.ToString(CultureInfo.InvariantCulture));
         }
     }
 
