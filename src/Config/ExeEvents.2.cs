@@ -135,7 +135,7 @@ namespace MMOEctypeEditor.Config
 	{
 		//引导文字  参数 是否需寻路 目标位置
 		string content;
-		List<string> m_Params;
+		List<string> m_Params = new List<string>();
 		bool findPath;
 		Vector2 targetPos;
 
