@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using LuaInterface;
+using MMOEctypeEditor.Config;
 
 namespace MMOEctypeEditor
 {
@@ -48,6 +50,14 @@ namespace MMOEctypeEditor
             return ((object[])lua.GetFunction("type").Call(new object[]{obj}))[0] as string;
         }
 
+        /// <summary>
+        /// A key in Lua's bracket form, which holds any string or number: ["name"] or [1].
+        /// </summary>
+        public static string GetLuaKey(object key)
+        {
+            return key is string ? "[\"" + LuaManager.Escape((string)key) + "\"]" : String.Format(CultureInfo.InvariantCulture, "[{0}]", key);
+        }
+
         public static void WriteLuaTableToFile(Lua lua,LuaTable lt, string tableName = "")
         {
             string head;
@@ -71,17 +81,21 @@ namespace MMOEctypeEditor
                 MessageBox.Show("haveItem");
                 if (GetLuaType(lua,lt[item]) == "table")
                 {
-                    WriteLuaTableToFile(lua, lt[item] as LuaTable, (string)item);
+                    WriteLuaTableToFile(lua, lt[item] as LuaTable, GetLuaKey(item));
                 }
                 else if (GetLuaType(lua,lt[item]) == "string")
                 {
-                    content += String.Format("{0} = \"{1}\"\n,", item, lt[item]);
+                    content += String.Format("{0} = \"{1}\"\n,", GetLuaKey(item), LuaManager.Escape(lt[item] as string));
+                }
+                else if (GetLuaType(lua,lt[item]) == "boolean")
+                {
+                    content += String.Format("{0} = {1}\n,", GetLuaKey(item), lt[item].ToString().ToLower());
                 }
                 else
                 {
-                    // Every value that is neither a table nor a string is cast to double. A
-                    // boolean value would make this cast throw.
-                    content += String.Format("{0} = {1}", item, (double)lt[item]) + "\n,";
+                    // Every other value is cast to double, and written with a decimal point on
+                    // any culture.
+                    content += String.Format(CultureInfo.InvariantCulture, "{0} = {1}", GetLuaKey(item), (double)lt[item]) + "\n,";
                 }
             }
 

@@ -209,7 +209,8 @@ public class SvnAndAboutTests
         string dir = Ui.Folder();
         Directory.CreateDirectory(Path.Combine(dir, "E:"));
         File.WriteAllText(Path.Combine(dir, "E:/test.lua"),
-            "return { name = \"副本\", id = 3, rate = 0.5, pos = { x = 1.25, tag = \"a\" } }");
+            "return { name = \"副本\", id = 3, rate = 0.5, pos = { x = 1.25, tag = \"a\" }, open = true,"
+            + " waves = { { count = 2 }, 5 }, [\"boss name\"] = \"他说：\\\"走\\\"\\n\" }");
         string cwd = Environment.CurrentDirectory;
         var editor = Ui.Editor(Ui.Folder());
         try
@@ -232,7 +233,7 @@ public class SvnAndAboutTests
     {
         var lines = new List<string>();
         Flatten(new LuaInterface.Lua().DoString(File.ReadAllText(path))[0] as LuaInterface.LuaTable, "", lines);
-        Assert.Equal(5, lines.Count);
+        Assert.Equal(9, lines.Count);
         return string.Join("\n", lines.OrderBy(l => l, StringComparer.Ordinal));
     }
 
