@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using LuaInterface;
 using MMOEctypeEditor.Config;
@@ -22,9 +23,9 @@ namespace MMOEctypeEditor
                 MessageBox.Show("path"+path);
                 string str = File.ReadAllText(path);
                 MessageBox.Show("str" + str);
-                // Expects the script to return a table as its first value. Any other first value
-                // gives null.
-                return ((object[])lua.DoString(str))[0] as LuaTable;
+                // Expects the script to return a table as its first value. No value, or any other
+                // first value, gives null.
+                return ((object[])lua.DoString(str))?.FirstOrDefault() as LuaTable;
             }
 
             return null;
