@@ -910,7 +910,7 @@ namespace MMOEctypeEditor
 
         public void 保存ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            if (!CheckWorkspacePath())
+            if (!CheckWorkspacePath() || CheckEctype())
                 return;
             // The stored location is the button's top-left corner. CreateNewLayoutButton relies on
             // this when it reloads, placing the button back at the same spot.
@@ -1423,7 +1423,7 @@ namespace MMOEctypeEditor
 
         public void 保存为LuaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!CheckWorkspacePath())
+            if (!CheckWorkspacePath() || CheckEctype())
                 return;
             foreach (Button btn in m_Mapping.Keys)
             {
@@ -1516,7 +1516,7 @@ namespace MMOEctypeEditor
 
         private void 保存为xmlToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!CheckXmlPath())
+            if (!CheckXmlPath() || CheckEctype())
                 return;
             foreach (Button btn in m_Mapping.Keys)
             {

@@ -43,6 +43,7 @@ CompleteConditions = { CompleteConditionType = names }
         EctypeEditor editor = Ui.Editor(ws, lua);
         try
         {
+            Assert.EndsWith("请先打开或者创建一个副本", Ui.Run(() => editor.保存为LuaToolStripMenuItem.PerformClick(), Ui.Answer("OK"))[0]);
             Ui.Select(editor, "lua");
             Ui.Run(() => editor.保存为LuaToolStripMenuItem.PerformClick(), Ui.Answer("OK"));
             Assert.Contains(editor.保存为LuaToolStripMenuItem, editor.文件ToolStripMenuItem.DropDownItems.Cast<System.Windows.Forms.ToolStripItem>());

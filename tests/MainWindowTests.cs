@@ -183,7 +183,10 @@ public class MainWindowTests : IDisposable
     [Fact]
     public void SaveWritesTheFileThatLoadsBackWhole()
     {
-        Open("whole");
+        Saved("whole");
+        editor = Ui.Editor(ws);
+        Assert.EndsWith("请先打开或者创建一个副本", Ui.Run(() => editor.保存ToolStripMenuItem.PerformClick(), Ui.Answer("OK"))[0]);
+        Ui.Select(editor, "whole");
         Layout layout = editor.m_CurrentEctype.m_Layouts[0];
         layout.LayoutArea = Area.Create(AreaType.CURVE, new object[] { 6 });
         layout.m_Exits.Add(new Passage(1, 4, 1));
@@ -237,8 +240,9 @@ public class MainWindowTests : IDisposable
             EctypeManager.SaveToFile(Path.Combine(ws, name + ".xml"), ectype);
         }
         editor = Ui.Editor(ws, "", xml);
-        Ui.Select(editor, "one");
         var saveAsXml = typeof(EctypeEditor).GetMethod("保存为xmlToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.EndsWith("请先打开或者创建一个副本", Ui.Run(() => saveAsXml.Invoke(editor, new object[] { null, EventArgs.Empty }), Ui.Answer("OK"))[0]);
+        Ui.Select(editor, "one");
         var texts = Ui.Run(() => saveAsXml.Invoke(editor, new object[] { null, EventArgs.Empty }), Ui.Answer("OK"), Ui.Answer("OK"), Ui.Answer("OK"));
         Assert.EndsWith("保存XML文件成功", texts[2]);
         Assert.Equal("5", XDocument.Load(Path.Combine(xml, "one.xml")).Root.Element("id").Value);
