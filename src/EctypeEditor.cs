@@ -868,11 +868,17 @@ namespace MMOEctypeEditor
             if(m_bIsInput == true)
             {
                 m_CurrentEctype.Name = EctypeName.Text.Length > 0 ? EctypeName.Text : "新副本";
-                m_CurrentEctype.EctypeID = Convert.ToInt32(text_EctypeID.Text.Length > 0 ? text_EctypeID.Text : "0");
+                // Text that is not a number, such as "-" or a cleared position, leaves its value
+                // unchanged.
+                if (int.TryParse(text_EctypeID.Text.Length > 0 ? text_EctypeID.Text : "0", out int id))
+                    m_CurrentEctype.EctypeID = id;
 
-                m_CurrentEctype.StoryExitScene = Convert.ToInt32(text_exitscene.Text.Length > 0 ? text_exitscene.Text : "0");
-                m_CurrentEctype.StoryExitPosition = new Vector2(Convert.ToDouble(text_exitpositionx.Text), Convert.ToDouble(text_exitpositionz.Text));
-                m_CurrentEctype.EndRotation = Convert.ToDouble(text_endrotation.Text);
+                if (int.TryParse(text_exitscene.Text.Length > 0 ? text_exitscene.Text : "0", out int scene))
+                    m_CurrentEctype.StoryExitScene = scene;
+                if (double.TryParse(text_exitpositionx.Text, out double x) && double.TryParse(text_exitpositionz.Text, out double z))
+                    m_CurrentEctype.StoryExitPosition = new Vector2(x, z);
+                if (double.TryParse(text_endrotation.Text, out double rotation))
+                    m_CurrentEctype.EndRotation = rotation;
                 m_bSaved = false;
             }
         }

@@ -102,6 +102,16 @@ public class MainWindowTests : IDisposable
         Assert.Equal(8, editor.m_CurrentEctype.StoryExitPosition.y);
         Assert.Equal(45, editor.m_CurrentEctype.EndRotation);
         Assert.False(editor.m_bSaved);
+
+        // Text that is not a number leaves the value as it was.
+        Field<TextBox>("text_EctypeID").Text = "-";
+        Field<TextBox>("text_exitscene").Text = "x";
+        Field<TextBox>("text_exitpositionx").Text = "";
+        Field<TextBox>("text_endrotation").Text = "a";
+        Assert.Equal(9, editor.m_CurrentEctype.EctypeID);
+        Assert.Equal(4, editor.m_CurrentEctype.StoryExitScene);
+        Assert.Equal(7, editor.m_CurrentEctype.StoryExitPosition.x);
+        Assert.Equal(45, editor.m_CurrentEctype.EndRotation);
     }
 
     [Fact]
