@@ -751,7 +751,7 @@ namespace MMOEctypeEditor
         public void MouseOnDataGridView(object sender, DataGridViewCellMouseEventArgs e)
         {
             {
-                if (e.Button == MouseButtons.Right)
+                if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
                 {
                     dataGridView1.CurrentRow.Selected = false;
                     dataGridView1.Rows[e.RowIndex].Selected = true;

@@ -128,6 +128,9 @@ public class MainWindowTests : IDisposable
         Assert.False(editor.m_bSaved);
 
         grid.CurrentCell = grid.Rows[0].Cells[0];
+        // A right click on a column header: .NET's grid raises it with row -1 (Mono's raises none).
+        editor.MouseOnDataGridView(grid, new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
+        Assert.False(editor.contextMenuStrip3.Visible);
         var click = new DataGridViewCellMouseEventArgs(0, row, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
         Raise(grid, "OnCellMouseClick", click);
         editor.删除ToolStripMenuItem.PerformClick();
