@@ -354,7 +354,9 @@ namespace MMOEctypeEditor
         public void 关于ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LuaTable tbl = LuaFile.LoadFileAsLuaTable(m_lua, "E:\\test.lua");
-            LuaFile.WriteLuaToFile(m_lua, "E:\\test2.lua", tbl);
+            // With no E:\test.lua (or one whose first value is not a table) nothing is written.
+            if (tbl != null)
+                LuaFile.WriteLuaToFile(m_lua, "E:\\test2.lua", tbl);
         }
 
         public void PenalMouseUp(object sender, MouseEventArgs e)

@@ -204,6 +204,25 @@ public class SvnAndAboutTests
     }
 
     [Fact]
+    public void AboutWithoutTestLuaWritesNothing()
+    {
+        string dir = Ui.Folder();
+        string cwd = Environment.CurrentDirectory;
+        var editor = Ui.Editor(Ui.Folder());
+        try
+        {
+            Environment.CurrentDirectory = dir;
+            Assert.Empty(Ui.Run(editor.关于ToolStripMenuItem.PerformClick));
+            Assert.Empty(Directory.GetFileSystemEntries(dir));
+        }
+        finally
+        {
+            Environment.CurrentDirectory = cwd;
+            Close(editor);
+        }
+    }
+
+    [Fact]
     public void AboutWritesTest2LuaWithTheSameTable()
     {
         string dir = Ui.Folder();
