@@ -1208,17 +1208,27 @@ namespace MMOEctypeEditor
             {
                 Cursor = Cursors.WaitCursor;
                 string xmlPath = m_WorkSpace + "\\" + treeText + ".xml";
-                // SVN errors during unlock and commit are ignored. The outcome is judged only by
-                // the file returning to read-only.
+                // An unlock error is judged by the file returning to read-only (a file that is not
+                // locked already is), so a later check-in can still commit. A commit error is shown.
                 try
                 {
                     sharpSvnClient.Unlock(xmlPath);
+                }
+                catch (SvnException)
+                {
+                }
+                try
+                {
                     SvnCommitArgs ca = new SvnCommitArgs();
                     ca.LogMessage = "save task";
                     sharpSvnClient.Commit(xmlPath, ca);
                 }
-                catch (SvnException)
+                catch (SvnException svnException)
                 {
+                    Cursor = Cursors.Arrow;
+                    MessageBox.Show(svnException.Message + "\nError: " + svnException.SvnErrorCode + Environment.NewLine,
+                                      "svn checkin error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 Cursor = Cursors.Arrow;
 

@@ -83,6 +83,15 @@ public class SvnAndAboutTests
             string before = File.ReadAllText(Xml);
             Click(editor.checkOutToolStripMenuItem);
             Edit(ws, 7);
+            // A commit that the repository refuses is shown, and a later check-in still commits.
+            string hook = Path.Combine(Path.GetDirectoryName(ws), "repo", "hooks", "pre-commit");
+            File.WriteAllText(hook, "#!/bin/sh\nexit 1\n");
+            Run("chmod", "+x " + hook);
+            string shown = null;
+            Click(editor.checkInToolStripMenuItem, f => { shown = f.Text + ":" + Message(f); f.Close(); });
+            Assert.StartsWith("svn checkin error:", shown);
+            Assert.Equal(before, Svn("cat " + url + "/d.xml"));
+            File.Delete(hook);
             Click(editor.checkInToolStripMenuItem);
             Assert.True(new FileInfo(Xml).IsReadOnly);
             Assert.Equal(0, editor.m_RootTreeNode.Nodes["d"].ImageIndex);
