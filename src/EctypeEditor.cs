@@ -1418,15 +1418,15 @@ namespace MMOEctypeEditor
                 if (DialogResult.Yes == dr)
                 {
                     SaveEctype();
-                    base.OnClosed(e);
                 }
                 else if (DialogResult.No == dr)
                 {
-                    base.OnClosed(e);
+                    // The edits are dropped and the window closes.
                 }
                 else
                     e.Cancel = true;
             }
+            base.OnClosing(e);
         }
 
         public bool CheckLuaSpacePath()
