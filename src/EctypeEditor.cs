@@ -549,7 +549,7 @@ namespace MMOEctypeEditor
         public void ClearUI()
         {
             m_LaytouLines.Clear();
-            foreach( Button btn in m_Mapping.Keys)
+            foreach( Button btn in new List<Button>(m_Mapping.Keys))
             {
                 panel1.Controls.Remove(btn);
                 m_Mapping.Remove(btn);
