@@ -363,7 +363,7 @@ namespace MMOEctypeEditor
         {
             base.OnMouseUp(e);
             m_LateLocation = e.Location;
-            if (e.Button == MouseButtons.Right && CheckEctype())
+            if (e.Button == MouseButtons.Right && !CheckEctype())
             {
                 contextMenuStrip2.Show(panel1, e.Location);
                
