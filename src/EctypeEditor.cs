@@ -340,6 +340,7 @@ namespace MMOEctypeEditor
 
         protected override void OnCreateControl()
         {
+            base.OnCreateControl();
             isLogin = true;
             InitWorkSpace();
         }
