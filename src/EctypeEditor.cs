@@ -316,8 +316,8 @@ namespace MMOEctypeEditor
         }
 
         /// <summary>
-        /// Reloads all dungeons from the workspace and rebuilds the tree from scratch. Any load
-        /// exception is swallowed, which can leave the tree partly filled.
+        /// Reloads all dungeons from the workspace and rebuilds the tree from scratch. A load
+        /// exception is shown; the tree and the manager can then be left partly filled.
         /// </summary>
         public void InitWorkSpace()
         {
@@ -334,7 +334,10 @@ namespace MMOEctypeEditor
                         DataAddTree(pair.Key);
                     }
                 }
-                catch{}
+                catch (Exception e)
+                {
+                    MessageBox.Show(e.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
