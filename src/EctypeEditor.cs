@@ -606,6 +606,8 @@ namespace MMOEctypeEditor
             m_Mapping.Add(btn_beg, m_CurrentEctype.m_Layouts[0]);
             m_Mapping.Add(btn_end, m_CurrentEctype.m_Layouts[1]);
 
+            if (m_Graphics != null)
+                m_Graphics.Dispose();
             m_Graphics = panel1.CreateGraphics();
             m_CurrentEctype.Name = newEctypeText;
             EctypeName.Text = newEctypeText;
@@ -1062,6 +1064,8 @@ namespace MMOEctypeEditor
                 }
             }
                         
+            if (m_Graphics != null)
+                m_Graphics.Dispose();
             m_Graphics = panel1.CreateGraphics();       
             this.Refresh();
             RePaint(new Point(0, 0));
