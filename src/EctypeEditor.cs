@@ -163,6 +163,7 @@ namespace MMOEctypeEditor
                 SolidBrush drawBrush = new SolidBrush(Color.FromArgb(51, 153, 255));
                 Rectangle rect = e.Node.Bounds;
                 e.Graphics.FillRectangle(drawBrush, rect);
+                drawBrush.Dispose();
 
                 // The text rectangle is widened by 1 and shortened by 1 on each side, so a 100 x
                 // 20 bounds draws in 102 x 18.
