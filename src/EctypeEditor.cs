@@ -933,7 +933,9 @@ namespace MMOEctypeEditor
             {
                 m_Mapping[btn].Location = new Vector2(btn.Location.X, btn.Location.Y);
             }
-            SaveEctype();
+            // A save that fails leaves the edits marked unsaved.
+            if (!SaveEctype())
+                return;
             treeView.Nodes.Clear();
             InitWorkSpace();
             m_bSaved = true;
@@ -1084,7 +1086,8 @@ namespace MMOEctypeEditor
                 return;
             }
             // Switching dungeons only loads the new one when there are no unsaved edits. Otherwise
-            // the user is asked to save, discard, or cancel. Cancel keeps the current view.
+            // the user is asked to save, discard, or cancel. Cancel, or a save that fails, keeps the
+            // current view.
             if (m_bSaved)
             {
                 string treeText = treeView.SelectedNode.Text;
@@ -1099,7 +1102,8 @@ namespace MMOEctypeEditor
                 DialogResult dr = MessageBox.Show(" 数据已更改，是否保存？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (DialogResult.Yes == dr)
                 {
-                    SaveEctype();
+                    if (!SaveEctype())
+                        return;
                     treeView.Nodes.Clear();
                     InitWorkSpace();
                     ClearInfos();
@@ -1416,8 +1420,8 @@ namespace MMOEctypeEditor
         }
 
         /// <summary>
-        /// Closing with unsaved edits asks the user to save, discard, or cancel. Cancel keeps the
-        /// window open.
+        /// Closing with unsaved edits asks the user to save, discard, or cancel. Cancel, or a save
+        /// that fails, keeps the window open.
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
@@ -1426,7 +1430,7 @@ namespace MMOEctypeEditor
                 DialogResult dr = MessageBox.Show(" 数据已更改，是否保存？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (DialogResult.Yes == dr)
                 {
-                    SaveEctype();
+                    e.Cancel = !SaveEctype();
                 }
                 else if (DialogResult.No == dr)
                 {
