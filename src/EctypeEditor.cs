@@ -163,6 +163,7 @@ namespace MMOEctypeEditor
                 SolidBrush drawBrush = new SolidBrush(Color.FromArgb(51, 153, 255));
                 Rectangle rect = e.Node.Bounds;
                 e.Graphics.FillRectangle(drawBrush, rect);
+                drawBrush.Dispose();
 
                 // The text rectangle is widened by 1 and shortened by 1 on each side, so a 100 x
                 // 20 bounds draws in 102 x 18.
@@ -316,8 +317,8 @@ namespace MMOEctypeEditor
         }
 
         /// <summary>
-        /// Reloads all dungeons from the workspace and rebuilds the tree from scratch. Any load
-        /// exception is swallowed, which can leave the tree partly filled.
+        /// Reloads all dungeons from the workspace and rebuilds the tree from scratch. A load
+        /// exception is shown; the tree and the manager can then be left partly filled.
         /// </summary>
         public void InitWorkSpace()
         {
@@ -334,12 +335,16 @@ namespace MMOEctypeEditor
                         DataAddTree(pair.Key);
                     }
                 }
-                catch{}
+                catch (Exception e)
+                {
+                    MessageBox.Show(e.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
         protected override void OnCreateControl()
         {
+            base.OnCreateControl();
             isLogin = true;
             InitWorkSpace();
         }
@@ -354,14 +359,16 @@ namespace MMOEctypeEditor
         public void 关于ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             LuaTable tbl = LuaFile.LoadFileAsLuaTable(m_lua, "E:\\test.lua");
-            LuaFile.WriteLuaToFile(m_lua, "E:\\test2.lua", tbl);
+            // With no E:\test.lua (or one whose first value is not a table) nothing is written.
+            if (tbl != null)
+                LuaFile.WriteLuaToFile(m_lua, "E:\\test2.lua", tbl);
         }
 
         public void PenalMouseUp(object sender, MouseEventArgs e)
         {
             base.OnMouseUp(e);
             m_LateLocation = e.Location;
-            if (e.Button == MouseButtons.Right && CheckEctype())
+            if (e.Button == MouseButtons.Right && !CheckEctype())
             {
                 contextMenuStrip2.Show(panel1, e.Location);
                
@@ -547,7 +554,7 @@ namespace MMOEctypeEditor
         public void ClearUI()
         {
             m_LaytouLines.Clear();
-            foreach( Button btn in m_Mapping.Keys)
+            foreach( Button btn in new List<Button>(m_Mapping.Keys))
             {
                 panel1.Controls.Remove(btn);
                 m_Mapping.Remove(btn);
@@ -600,6 +607,8 @@ namespace MMOEctypeEditor
             m_Mapping.Add(btn_beg, m_CurrentEctype.m_Layouts[0]);
             m_Mapping.Add(btn_end, m_CurrentEctype.m_Layouts[1]);
 
+            if (m_Graphics != null)
+                m_Graphics.Dispose();
             m_Graphics = panel1.CreateGraphics();
             m_CurrentEctype.Name = newEctypeText;
             EctypeName.Text = newEctypeText;
@@ -751,7 +760,7 @@ namespace MMOEctypeEditor
         public void MouseOnDataGridView(object sender, DataGridViewCellMouseEventArgs e)
         {
             {
-                if (e.Button == MouseButtons.Right)
+                if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
                 {
                     dataGridView1.CurrentRow.Selected = false;
                     dataGridView1.Rows[e.RowIndex].Selected = true;
@@ -868,11 +877,17 @@ namespace MMOEctypeEditor
             if(m_bIsInput == true)
             {
                 m_CurrentEctype.Name = EctypeName.Text.Length > 0 ? EctypeName.Text : "新副本";
-                m_CurrentEctype.EctypeID = Convert.ToInt32(text_EctypeID.Text.Length > 0 ? text_EctypeID.Text : "0");
+                // Text that is not a number, such as "-" or a cleared position, leaves its value
+                // unchanged.
+                if (int.TryParse(text_EctypeID.Text.Length > 0 ? text_EctypeID.Text : "0", out int id))
+                    m_CurrentEctype.EctypeID = id;
 
-                m_CurrentEctype.StoryExitScene = Convert.ToInt32(text_exitscene.Text.Length > 0 ? text_exitscene.Text : "0");
-                m_CurrentEctype.StoryExitPosition = new Vector2(Convert.ToDouble(text_exitpositionx.Text), Convert.ToDouble(text_exitpositionz.Text));
-                m_CurrentEctype.EndRotation = Convert.ToDouble(text_endrotation.Text);
+                if (int.TryParse(text_exitscene.Text.Length > 0 ? text_exitscene.Text : "0", out int scene))
+                    m_CurrentEctype.StoryExitScene = scene;
+                if (double.TryParse(text_exitpositionx.Text, out double x) && double.TryParse(text_exitpositionz.Text, out double z))
+                    m_CurrentEctype.StoryExitPosition = new Vector2(x, z);
+                if (double.TryParse(text_endrotation.Text, out double rotation))
+                    m_CurrentEctype.EndRotation = rotation;
                 m_bSaved = false;
             }
         }
@@ -910,7 +925,7 @@ namespace MMOEctypeEditor
 
         public void 保存ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            if (!CheckWorkspacePath())
+            if (!CheckWorkspacePath() || CheckEctype())
                 return;
             // The stored location is the button's top-left corner. CreateNewLayoutButton relies on
             // this when it reloads, placing the button back at the same spot.
@@ -918,7 +933,9 @@ namespace MMOEctypeEditor
             {
                 m_Mapping[btn].Location = new Vector2(btn.Location.X, btn.Location.Y);
             }
-            SaveEctype();
+            // A save that fails leaves the edits marked unsaved.
+            if (!SaveEctype())
+                return;
             treeView.Nodes.Clear();
             InitWorkSpace();
             m_bSaved = true;
@@ -1050,6 +1067,8 @@ namespace MMOEctypeEditor
                 }
             }
                         
+            if (m_Graphics != null)
+                m_Graphics.Dispose();
             m_Graphics = panel1.CreateGraphics();       
             this.Refresh();
             RePaint(new Point(0, 0));
@@ -1067,7 +1086,8 @@ namespace MMOEctypeEditor
                 return;
             }
             // Switching dungeons only loads the new one when there are no unsaved edits. Otherwise
-            // the user is asked to save, discard, or cancel. Cancel keeps the current view.
+            // the user is asked to save, discard, or cancel. Cancel, or a save that fails, keeps the
+            // current view.
             if (m_bSaved)
             {
                 string treeText = treeView.SelectedNode.Text;
@@ -1082,7 +1102,8 @@ namespace MMOEctypeEditor
                 DialogResult dr = MessageBox.Show(" 数据已更改，是否保存？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (DialogResult.Yes == dr)
                 {
-                    SaveEctype();
+                    if (!SaveEctype())
+                        return;
                     treeView.Nodes.Clear();
                     InitWorkSpace();
                     ClearInfos();
@@ -1200,17 +1221,27 @@ namespace MMOEctypeEditor
             {
                 Cursor = Cursors.WaitCursor;
                 string xmlPath = m_WorkSpace + "\\" + treeText + ".xml";
-                // SVN errors during unlock and commit are ignored. The outcome is judged only by
-                // the file returning to read-only.
+                // An unlock error is judged by the file returning to read-only (a file that is not
+                // locked already is), so a later check-in can still commit. A commit error is shown.
                 try
                 {
                     sharpSvnClient.Unlock(xmlPath);
+                }
+                catch (SvnException)
+                {
+                }
+                try
+                {
                     SvnCommitArgs ca = new SvnCommitArgs();
                     ca.LogMessage = "save task";
                     sharpSvnClient.Commit(xmlPath, ca);
                 }
-                catch (SvnException)
+                catch (SvnException svnException)
                 {
+                    Cursor = Cursors.Arrow;
+                    MessageBox.Show(svnException.Message + "\nError: " + svnException.SvnErrorCode + Environment.NewLine,
+                                      "svn checkin error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 Cursor = Cursors.Arrow;
 
@@ -1389,8 +1420,8 @@ namespace MMOEctypeEditor
         }
 
         /// <summary>
-        /// Closing with unsaved edits asks the user to save, discard, or cancel. Cancel keeps the
-        /// window open.
+        /// Closing with unsaved edits asks the user to save, discard, or cancel. Cancel, or a save
+        /// that fails, keeps the window open.
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
@@ -1399,16 +1430,16 @@ namespace MMOEctypeEditor
                 DialogResult dr = MessageBox.Show(" 数据已更改，是否保存？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (DialogResult.Yes == dr)
                 {
-                    SaveEctype();
-                    base.OnClosed(e);
+                    e.Cancel = !SaveEctype();
                 }
                 else if (DialogResult.No == dr)
                 {
-                    base.OnClosed(e);
+                    // The edits are dropped and the window closes.
                 }
                 else
                     e.Cancel = true;
             }
+            base.OnClosing(e);
         }
 
         public bool CheckLuaSpacePath()
@@ -1423,7 +1454,7 @@ namespace MMOEctypeEditor
 
         public void 保存为LuaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!CheckWorkspacePath())
+            if (!CheckWorkspacePath() || CheckEctype())
                 return;
             foreach (Button btn in m_Mapping.Keys)
             {
@@ -1516,7 +1547,7 @@ namespace MMOEctypeEditor
 
         private void 保存为xmlToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!CheckXmlPath())
+            if (!CheckXmlPath() || CheckEctype())
                 return;
             foreach (Button btn in m_Mapping.Keys)
             {

@@ -102,6 +102,16 @@ public class MainWindowTests : IDisposable
         Assert.Equal(8, editor.m_CurrentEctype.StoryExitPosition.y);
         Assert.Equal(45, editor.m_CurrentEctype.EndRotation);
         Assert.False(editor.m_bSaved);
+
+        // Text that is not a number leaves the value as it was.
+        Field<TextBox>("text_EctypeID").Text = "-";
+        Field<TextBox>("text_exitscene").Text = "x";
+        Field<TextBox>("text_exitpositionx").Text = "";
+        Field<TextBox>("text_endrotation").Text = "a";
+        Assert.Equal(9, editor.m_CurrentEctype.EctypeID);
+        Assert.Equal(4, editor.m_CurrentEctype.StoryExitScene);
+        Assert.Equal(7, editor.m_CurrentEctype.StoryExitPosition.x);
+        Assert.Equal(45, editor.m_CurrentEctype.EndRotation);
     }
 
     [Fact]
@@ -118,6 +128,9 @@ public class MainWindowTests : IDisposable
         Assert.False(editor.m_bSaved);
 
         grid.CurrentCell = grid.Rows[0].Cells[0];
+        // A right click on a column header: .NET's grid raises it with row -1 (Mono's raises none).
+        editor.MouseOnDataGridView(grid, new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)));
+        Assert.False(editor.contextMenuStrip3.Visible);
         var click = new DataGridViewCellMouseEventArgs(0, row, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
         Raise(grid, "OnCellMouseClick", click);
         editor.删除ToolStripMenuItem.PerformClick();
@@ -183,7 +196,10 @@ public class MainWindowTests : IDisposable
     [Fact]
     public void SaveWritesTheFileThatLoadsBackWhole()
     {
-        Open("whole");
+        Saved("whole");
+        editor = Ui.Editor(ws);
+        Assert.EndsWith("请先打开或者创建一个副本", Ui.Run(() => editor.保存ToolStripMenuItem.PerformClick(), Ui.Answer("OK"))[0]);
+        Ui.Select(editor, "whole");
         Layout layout = editor.m_CurrentEctype.m_Layouts[0];
         layout.LayoutArea = Area.Create(AreaType.CURVE, new object[] { 6 });
         layout.m_Exits.Add(new Passage(1, 4, 1));
@@ -237,8 +253,9 @@ public class MainWindowTests : IDisposable
             EctypeManager.SaveToFile(Path.Combine(ws, name + ".xml"), ectype);
         }
         editor = Ui.Editor(ws, "", xml);
-        Ui.Select(editor, "one");
         var saveAsXml = typeof(EctypeEditor).GetMethod("保存为xmlToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.EndsWith("请先打开或者创建一个副本", Ui.Run(() => saveAsXml.Invoke(editor, new object[] { null, EventArgs.Empty }), Ui.Answer("OK"))[0]);
+        Ui.Select(editor, "one");
         var texts = Ui.Run(() => saveAsXml.Invoke(editor, new object[] { null, EventArgs.Empty }), Ui.Answer("OK"), Ui.Answer("OK"), Ui.Answer("OK"));
         Assert.EndsWith("保存XML文件成功", texts[2]);
         Assert.Equal("5", XDocument.Load(Path.Combine(xml, "one.xml")).Root.Element("id").Value);
