@@ -80,15 +80,16 @@ namespace MMOEctypeEditor
             foreach (var item in lt.Keys)
             {
                 MessageBox.Show("haveItem");
-                if (GetLuaType(lua,lt[item]) == "table")
+                string luaType = GetLuaType(lua, lt[item]);
+                if (luaType == "table")
                 {
                     WriteLuaTableToFile(lua, lt[item] as LuaTable, GetLuaKey(item));
                 }
-                else if (GetLuaType(lua,lt[item]) == "string")
+                else if (luaType == "string")
                 {
                     content += String.Format("{0} = \"{1}\"\n,", GetLuaKey(item), LuaManager.Escape(lt[item] as string));
                 }
-                else if (GetLuaType(lua,lt[item]) == "boolean")
+                else if (luaType == "boolean")
                 {
                     content += String.Format("{0} = {1}\n,", GetLuaKey(item), lt[item].ToString().ToLower());
                 }
