@@ -146,7 +146,7 @@ public class LayoutDialogsTests
 
     /// <summary>
     /// Each kind is picked by the text the user reads in the combo, so a combo item that does not
-    /// sit at its CompleteConditionType's index (C12) opens the wrong dialog or an empty form.
+    /// sit at its CompleteConditionType's index opens the wrong dialog or an empty form.
     /// </summary>
     [Fact]
     public void CompletionConditionsOfEveryKindAreAddedByTheirComboText()
