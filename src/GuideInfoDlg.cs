@@ -9,14 +9,14 @@ namespace MMOEctypeEditor
 {
     public class GuideInfoDlg : Form
     {
-        public ExecuteObjectDlgs.EventsDlgs.Dlg12 parent = null;
+        public ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions parent = null;
 
         public GuideInfoDlg()
         {
             InitializeComponent();
         }
 
-        public void Init(ExecuteObjectDlgs.EventsDlgs.Dlg12 parent)
+        public void Init(ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions parent)
         {
             this.parent = parent;
         }

@@ -6,10 +6,10 @@ using MMOEctypeEditor.Config;
 using Xunit;
 
 /// <summary>
-/// Dlg1 to Dlg7 as a user reaches them: the type is picked in the parent's event combo and added,
-/// then the row is edited through the parent's 编辑 menu item. The parent is an execute object's
-/// EditExecuteObjectDlg (not global) or a layout's CompleteConditionDlg (global); neither reads its
-/// own parent on these paths.
+/// The event dialogs from DlgSingleValue to DlgIDValuePosition as a user reaches them: the type is
+/// picked in the parent's event combo and added, then the row is edited through the parent's 编辑
+/// menu item. The parent is an execute object's EditExecuteObjectDlg (not global) or a layout's
+/// CompleteConditionDlg (global); neither reads its own parent on these paths.
 /// </summary>
 [Collection("UI")]
 public class EventDialogsATests
@@ -85,7 +85,7 @@ public class EventDialogsATests
     }
 
     [Fact]
-    public void Dlg1AddsAndEditsADelayAndAnExitOpen()
+    public void DlgSingleValueAddsAndEditsADelayAndAnExitOpen()
     {
         List<ExeEvents> events;
         Form p = Parent(true, out events);
@@ -108,7 +108,7 @@ public class EventDialogsATests
     }
 
     [Fact]
-    public void Dlg2AddsAndEditsAnAlertRangeAndAOnceTimer()
+    public void DlgIDValueAddsAndEditsAnAlertRangeAndAOnceTimer()
     {
         List<ExeEvents> events;
         Form p = Parent(false, out events);
@@ -131,7 +131,7 @@ public class EventDialogsATests
     }
 
     [Fact]
-    public void Dlg3AddsAndEditsAPlayCG()
+    public void DlgPlayCGAddsAndEditsAPlayCG()
     {
         List<ExeEvents> events;
         Form p = Parent(true, out events);
@@ -150,7 +150,7 @@ public class EventDialogsATests
     }
 
     [Fact]
-    public void Dlg4AddsAndEditsACharacterAction()
+    public void DlgCharacterActionAddsAndEditsACharacterAction()
     {
         List<ExeEvents> events;
         Form p = Parent(false, out events);
@@ -170,7 +170,7 @@ public class EventDialogsATests
     }
 
     [Fact]
-    public void Dlg5AddsAndEditsAnEnviromentOperate()
+    public void DlgEnviromentOperateAddsAndEditsAnEnviromentOperate()
     {
         List<ExeEvents> events;
         Form p = Parent(true, out events);
@@ -189,7 +189,7 @@ public class EventDialogsATests
     }
 
     [Fact]
-    public void Dlg6AddsAndEditsASetEnviroment()
+    public void DlgSetEnviromentAddsAndEditsASetEnviroment()
     {
         List<ExeEvents> events;
         Form p = Parent(false, out events);
@@ -208,7 +208,7 @@ public class EventDialogsATests
     }
 
     [Fact]
-    public void Dlg7AddsAndEditsAPlaySkillAndACallMineral()
+    public void DlgIDValuePositionAddsAndEditsAPlaySkillAndACallMineral()
     {
         List<ExeEvents> events;
         Form p = Parent(true, out events);

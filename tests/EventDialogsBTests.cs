@@ -7,8 +7,9 @@ using MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs;
 using Xunit;
 
 /// <summary>
-/// Dlg8-Dlg11, Dlg13 and Dlg14 opened through the 添加事件 and 编辑 paths of the trigger editor
-/// (isGlobal false) and of the completion-condition editor (isGlobal true).
+/// DlgCallMonster, DlgCallSpecialEffect, DlgCharacterDialog, DlgMonsterMove, DlgKillMonster and
+/// DlgCollectMineral opened through the 添加事件 and 编辑 paths of the trigger editor (isGlobal false)
+/// and of the completion-condition editor (isGlobal true).
 /// </summary>
 [Collection("UI")]
 public class EventDialogsBTests
@@ -19,15 +20,15 @@ public class EventDialogsBTests
     }
 
     [Fact]
-    public void Dlg8CallMonsterIsAddedAndEditedInTheTriggerEditor()
+    public void DlgCallMonsterIsAddedAndEditedInTheTriggerEditor()
     {
         var eo = new ExecuteObject();
         var parent = Ui.Trigger(eo);
         string prefill = null;
         try
         {
-            Ui.AddEvent(parent, EventType.CALLMONSTERS, f => { var d = (Dlg8)f; Set(d.text_ID, "5"); Set(d.text_X, "1"); Set(d.text_Y, "2"); d.button_commit.PerformClick(); });
-            Ui.EditEvent(parent, 0, f => { var d = (Dlg8)f; prefill = d.text_ID.Text + d.text_X.Text + d.text_Y.Text; Set(d.text_ID, "6"); Set(d.text_X, "3"); d.button_commit.PerformClick(); });
+            Ui.AddEvent(parent, EventType.CALLMONSTERS, f => { var d = (DlgCallMonster)f; Set(d.text_ID, "5"); Set(d.text_X, "1"); Set(d.text_Y, "2"); d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (DlgCallMonster)f; prefill = d.text_ID.Text + d.text_X.Text + d.text_Y.Text; Set(d.text_ID, "6"); Set(d.text_X, "3"); d.button_commit.PerformClick(); });
             var ev = Assert.IsType<CallMonster>(Assert.Single(eo.m_Events));
             Assert.Equal("512", prefill);
             Assert.False(ev.Global);
@@ -38,15 +39,15 @@ public class EventDialogsBTests
     }
 
     [Fact]
-    public void Dlg9CallSpecialEffectIsAddedAndEditedInTheLayoutConditions()
+    public void DlgCallSpecialEffectIsAddedAndEditedInTheLayoutConditions()
     {
         var events = new List<ExeEvents>();
         var parent = Ui.LayoutEvents(events);
         string prefill = null;
         try
         {
-            Ui.AddEvent(parent, EventType.CALLSPECIALEFFECT, f => { var d = (Dlg9)f; Set(d.text_ID, "3"); Set(d.text_Time, "10"); Set(d.text_X, "1"); Set(d.text_Y, "2"); Set(d.text_Z, "3"); d.button_commit.PerformClick(); });
-            Ui.EditEvent(parent, 0, f => { var d = (Dlg9)f; prefill = d.text_Time.Text + d.text_Z.Text; Set(d.text_Time, "11"); Set(d.text_Z, "4"); d.button_commit.PerformClick(); });
+            Ui.AddEvent(parent, EventType.CALLSPECIALEFFECT, f => { var d = (DlgCallSpecialEffect)f; Set(d.text_ID, "3"); Set(d.text_Time, "10"); Set(d.text_X, "1"); Set(d.text_Y, "2"); Set(d.text_Z, "3"); d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (DlgCallSpecialEffect)f; prefill = d.text_Time.Text + d.text_Z.Text; Set(d.text_Time, "11"); Set(d.text_Z, "4"); d.button_commit.PerformClick(); });
             var ev = Assert.IsType<CallSpecialEffect>(Assert.Single(events));
             Assert.Equal("103", prefill);
             Assert.True(ev.Global);
@@ -57,7 +58,7 @@ public class EventDialogsBTests
     }
 
     [Fact]
-    public void Dlg10DialogIsAddedAndEditedInTheLayoutConditions()
+    public void DlgCharacterDialogIsAddedAndEditedInTheLayoutConditions()
     {
         var events = new List<ExeEvents>();
         var parent = Ui.LayoutEvents(events);
@@ -66,14 +67,14 @@ public class EventDialogsBTests
         {
             Ui.AddEvent(parent, EventType.DIALOG, f =>
             {
-                var d = (Dlg10)f;
+                var d = (DlgCharacterDialog)f;
                 Set(d.text_CharacterID, "7"); Set(d.text_Content, "hi"); Set(d.text_LastTime, "3"); Set(d.text_AudioID, "4"); Set(d.text_DialogType, "0");
                 d.checkBox_Bubble.Checked = true; d.checkBox_IsStop.Checked = true; d.combo_SpeakerType.SelectedIndex = 2; d.combo_Side.SelectedIndex = 1;
                 d.button_commit.PerformClick();
             });
             Ui.EditEvent(parent, 0, f =>
             {
-                var d = (Dlg10)f;
+                var d = (DlgCharacterDialog)f;
                 prefill = string.Join(",", d.text_Content.Text, d.text_DialogType.Text, d.combo_SpeakerType.SelectedIndex, d.combo_Side.SelectedIndex, d.checkBox_Bubble.Checked);
                 Set(d.text_Content, "bye"); d.combo_SpeakerType.SelectedIndex = 1; d.checkBox_IsStop.Checked = false;
                 d.button_commit.PerformClick();
@@ -89,15 +90,15 @@ public class EventDialogsBTests
     }
 
     [Fact]
-    public void Dlg11MoveIsAddedAndEditedInTheTriggerEditor()
+    public void DlgMonsterMoveIsAddedAndEditedInTheTriggerEditor()
     {
         var eo = new ExecuteObject();
         var parent = Ui.Trigger(eo);
         string prefill = null;
         try
         {
-            Ui.AddEvent(parent, EventType.MOVE, f => { var d = (Dlg11)f; Set(d.text_ID, "2"); Set(d.text_PathID, "9"); Set(d.text_X, "0"); Set(d.text_Y, "90"); Set(d.text_Z, "0"); d.button_commit.PerformClick(); });
-            Ui.EditEvent(parent, 0, f => { var d = (Dlg11)f; prefill = d.text_PathID.Text + d.text_Y.Text; Set(d.text_PathID, "8"); d.button_commit.PerformClick(); });
+            Ui.AddEvent(parent, EventType.MOVE, f => { var d = (DlgMonsterMove)f; Set(d.text_ID, "2"); Set(d.text_PathID, "9"); Set(d.text_X, "0"); Set(d.text_Y, "90"); Set(d.text_Z, "0"); d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (DlgMonsterMove)f; prefill = d.text_PathID.Text + d.text_Y.Text; Set(d.text_PathID, "8"); d.button_commit.PerformClick(); });
             var ev = Assert.IsType<Move>(Assert.Single(eo.m_Events));
             Assert.Equal("990", prefill);
             Assert.False(ev.Global);
@@ -107,14 +108,14 @@ public class EventDialogsBTests
         finally { parent.Close(); }
     }
 
-    private static void Mission(Dlg13 d, string id, string env, string count)
+    private static void Mission(DlgKillMonster d, string id, string env, string count)
     {
         Set(d.text_MonsterID, id); Set(d.text_Enviroment, env); Set(d.text_Count, count);
         d.button_add.PerformClick();
     }
 
     [Fact]
-    public void Dlg13KillMonsterRowsAreAddedAndRemovedInTheLayoutConditions()
+    public void DlgKillMonsterRowsAreAddedAndRemovedInTheLayoutConditions()
     {
         var events = new List<ExeEvents>();
         var parent = Ui.LayoutEvents(events);
@@ -123,7 +124,7 @@ public class EventDialogsBTests
         {
             Ui.AddEvent(parent, EventType.KILLMONSTER, f =>
             {
-                var d = (Dlg13)f;
+                var d = (DlgKillMonster)f;
                 Mission(d, "11", "v", "2"); Mission(d, "12", "w", "3");
                 d.listBox.SelectedIndex = 0; d.button_remove.PerformClick();
                 d.checkBox_SlowMotion.Checked = true; Set(d.text_SlowMotionID, "cam"); d.checkBox_AutoFight.Checked = true;
@@ -133,7 +134,7 @@ public class EventDialogsBTests
             Assert.Equal("杀怪\t1 missions:\nid = 12 ,enviroment = w ,count=3\n", Ui.EventRows(parent)[0].Text);
             Ui.EditEvent(parent, 0, f =>
             {
-                var d = (Dlg13)f;
+                var d = (DlgKillMonster)f;
                 prefill = d.listBox.Items.Count + d.text_SlowMotionID.Text + d.checkBox_AutoFight.Checked;
                 Mission(d, "13", "x", "1");
                 d.checkBox_SlowMotion.Checked = false;
@@ -150,14 +151,14 @@ public class EventDialogsBTests
         finally { parent.Close(); }
     }
 
-    private static void Mineral(Dlg14 d, string id, string env, string count)
+    private static void Mineral(DlgCollectMineral d, string id, string env, string count)
     {
         Set(d.text_MineralID, id); Set(d.text_Enviroment, env); Set(d.text_Count, count);
         d.button_add.PerformClick();
     }
 
     [Fact]
-    public void Dlg14CollectMineralRowsAreAddedAndRemovedInTheTriggerEditor()
+    public void DlgCollectMineralRowsAreAddedAndRemovedInTheTriggerEditor()
     {
         var eo = new ExecuteObject();
         var parent = Ui.Trigger(eo);
@@ -166,7 +167,7 @@ public class EventDialogsBTests
         {
             Ui.AddEvent(parent, EventType.COLLECTMINERAL, f =>
             {
-                var d = (Dlg14)f;
+                var d = (DlgCollectMineral)f;
                 Mineral(d, "21", "a", "4"); Mineral(d, "22", "b", "5");
                 d.listBox.SelectedIndex = 1; d.button_remove.PerformClick();
                 d.button_finish.PerformClick();
@@ -176,7 +177,7 @@ public class EventDialogsBTests
             var m = Assert.Single(ev.missionCM);
             Assert.Equal(new object[] { 21, "a", 4 }, new object[] { m.MineralID, m.Enviroment, m.Count });
             Assert.Equal("采集矿物\t1 missions:\nid = 21 ,enviroment = a ,count=4\n", Ui.EventRows(parent)[0].Text);
-            Ui.EditEvent(parent, 0, f => { var d = (Dlg14)f; shown = d.listBox.Items.Count; d.listBox.SelectedIndex = 0; d.button_remove.PerformClick(); d.Close(); });
+            Ui.EditEvent(parent, 0, f => { var d = (DlgCollectMineral)f; shown = d.listBox.Items.Count; d.listBox.SelectedIndex = 0; d.button_remove.PerformClick(); d.Close(); });
             Assert.Equal(1, shown);
             Assert.Empty(ev.missionCM);
             Assert.Equal("采集矿物\t0 missions:\n", Ui.EventRows(parent)[0].Text);

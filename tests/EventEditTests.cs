@@ -22,7 +22,7 @@ public class EventEditTests
         try
         {
             string prefill = null;
-            Ui.EditEvent(parent, 0, f => { var d = (Dlg11)f; prefill = d.text_PathID.Text; d.text_PathID.Text = "8"; d.button_commit.PerformClick(); });
+            Ui.EditEvent(parent, 0, f => { var d = (DlgMonsterMove)f; prefill = d.text_PathID.Text; d.text_PathID.Text = "8"; d.button_commit.PerformClick(); });
             Assert.Equal("9", prefill);
             Assert.Same(move, Assert.Single(events));
             Assert.Equal(8, ((Move)move).PathID);
@@ -74,7 +74,7 @@ public class EventEditTests
             var menu = (ContextMenuStrip)typeof(CompleteConditionDlg).GetField("contextMenuStrip1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(layoutEvents);
             var edit = (ToolStripMenuItem)menu.Items[0];
             string prefill = null;
-            Ui.Run(() => edit.PerformClick(), f => { var d = (Dlg11)f; prefill = d.text_PathID.Text; d.text_PathID.Text = "8"; d.button_commit.PerformClick(); });
+            Ui.Run(() => edit.PerformClick(), f => { var d = (DlgMonsterMove)f; prefill = d.text_PathID.Text; d.text_PathID.Text = "8"; d.button_commit.PerformClick(); });
             menu.Close();
             Assert.Equal("7", prefill);
             Assert.Equal(new[] { 9, 8 }, events.Select(m => ((Move)m).PathID));

@@ -252,7 +252,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                 case EventType.EXITOPEN:
                 case EventType.FRESHGUIDE:
                     {
-                        Dlg1 dlg = new Dlg1();
+                        DlgSingleValue dlg = new DlgSingleValue();
                         dlg.Init(true, this, type);
                         dlg.ShowDialog();
                         break;
@@ -263,35 +263,35 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                 case EventType.SHAPESHIFT:
                 case EventType.ALERTRANGE:
                     {
-                        Dlg2 dlg = new Dlg2();
+                        DlgIDValue dlg = new DlgIDValue();
                         dlg.Init(true, this, type);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.PLAYCG:
                     {
-                        Dlg3 dlg = new Dlg3();
+                        DlgPlayCG dlg = new DlgPlayCG();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.ACTION:
                     {
-                        Dlg4 dlg = new Dlg4();
+                        DlgCharacterAction dlg = new DlgCharacterAction();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.ENVIROMENTOPERATE:
                     {
-                        Dlg5 dlg = new Dlg5();
+                        DlgEnviromentOperate dlg = new DlgEnviromentOperate();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.SETENVVARIABLE:
                     {
-                        Dlg6 dlg = new Dlg6();
+                        DlgSetEnviroment dlg = new DlgSetEnviroment();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
@@ -299,35 +299,35 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                 case EventType.PLAYSKILL:
                 case EventType.CALLMINERALS:
                     {
-                        Dlg7 dlg = new Dlg7();
+                        DlgIDValuePosition dlg = new DlgIDValuePosition();
                         dlg.Init(true, this, type);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.CALLMONSTERS:
                     {
-                        Dlg8 dlg = new Dlg8();
+                        DlgCallMonster dlg = new DlgCallMonster();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.CALLSPECIALEFFECT:
                     {
-                        Dlg9 dlg = new Dlg9();
+                        DlgCallSpecialEffect dlg = new DlgCallSpecialEffect();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.DIALOG:
                     {
-                        Dlg10 dlg = new Dlg10();
+                        DlgCharacterDialog dlg = new DlgCharacterDialog();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
                     }
                 case EventType.MOVE:
                     {
-                        Dlg11 dlg = new Dlg11();
+                        DlgMonsterMove dlg = new DlgMonsterMove();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
@@ -341,7 +341,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                     }
                 case EventType.KILLMONSTER:
                     {
-                        Dlg13 dlg = new Dlg13();
+                        DlgKillMonster dlg = new DlgKillMonster();
                         dlg.Init(true, this);
                         dlg.ShowDialog();
                         break;
@@ -438,7 +438,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                     case EventType.EXITOPEN:
                     case EventType.FRESHGUIDE:
                         {
-                            Dlg1 dlg = new Dlg1();
+                            DlgSingleValue dlg = new DlgSingleValue();
                             dlg.Init(true, this, type, ee);
                             dlg.ShowDialog();
                             break;
@@ -449,35 +449,35 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                     case EventType.SHAPESHIFT:
                     case EventType.ALERTRANGE:
                         {
-                            Dlg2 dlg = new Dlg2();
+                            DlgIDValue dlg = new DlgIDValue();
                             dlg.Init(true, this, type, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.PLAYCG:
                         {
-                            Dlg3 dlg = new Dlg3();
+                            DlgPlayCG dlg = new DlgPlayCG();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.ACTION:
                         {
-                            Dlg4 dlg = new Dlg4();
+                            DlgCharacterAction dlg = new DlgCharacterAction();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.ENVIROMENTOPERATE:
                         {
-                            Dlg5 dlg = new Dlg5();
+                            DlgEnviromentOperate dlg = new DlgEnviromentOperate();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.SETENVVARIABLE:
                         {
-                            Dlg6 dlg = new Dlg6();
+                            DlgSetEnviroment dlg = new DlgSetEnviroment();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
@@ -485,44 +485,44 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                     case EventType.PLAYSKILL:
                     case EventType.CALLMINERALS:
                         {
-                            Dlg7 dlg = new Dlg7();
+                            DlgIDValuePosition dlg = new DlgIDValuePosition();
                             dlg.Init(true, this, type, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.CALLMONSTERS:
                         {
-                            Dlg8 dlg = new Dlg8();
+                            DlgCallMonster dlg = new DlgCallMonster();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.CALLSPECIALEFFECT:
                         {
-                            Dlg9 dlg = new Dlg9();
+                            DlgCallSpecialEffect dlg = new DlgCallSpecialEffect();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.DIALOG:
                         {
-                            Dlg10 dlg = new Dlg10();
+                            DlgCharacterDialog dlg = new DlgCharacterDialog();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
                     case EventType.MOVE:
                         {
-                            Dlg11 dlg = new Dlg11();
+                            DlgMonsterMove dlg = new DlgMonsterMove();
                             dlg.Init(true, this, ee);
                             dlg.ShowDialog();
                             break;
                         }
-                    // Dlg13's edit overload takes a KillMonster, so the event is cast first. If
-                    // the stored event is not that type, the cast gives null.
+                    // The event is cast to KillMonster first. If the stored event is not that type,
+                    // the cast gives null and DlgKillMonster treats the edit as a new event.
                     case EventType.KILLMONSTER:
                         {
-                            Dlg13 dlg = new Dlg13();
+                            DlgKillMonster dlg = new DlgKillMonster();
                             var k = ee as KillMonster;
                             dlg.Init(true, this, k);
                             dlg.ShowDialog();

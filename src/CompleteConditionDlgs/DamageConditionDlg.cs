@@ -24,7 +24,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// åå§åè°ç¨çª"å£Dlg12"ï¼ä»¥åè°ç¨å¯¹è¯æ¡Typeç±»å
         /// </summary>
         /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
-        public void Init(ExecuteObjectDlgs.EventsDlgs.Dlg12 parent)
+        public void Init(ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions parent)
         {
             this.parent = parent;
             type = 2;
@@ -49,14 +49,14 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
             string optype = this.comboBox1.Text == "大于" ? ">" : this.comboBox1.Text == "等于" ? "=" : this.comboBox1.Text == "小于" ? "<" : "!=";
             object[] list = new object[] { npcID, optype, v };
             Config.CompleteConditions cc = Config.CompleteConditions.Create(Config.CompleteConditionType.DAMAGEVALUE, list);
-            // Init must run first: type stays 0 otherwise and falls to the Dlg12 branch.
+            // Init must run first: type stays 0 otherwise and falls to the DlgGuideConditions branch.
             if (type == 1)
             {
                 (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
             }
             else
             {
-                (this.parent as ExecuteObjectDlgs.EventsDlgs.Dlg12).AddItem(cc);
+                (this.parent as ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions).AddItem(cc);
             }
             // Reached only after the parent has taken the condition.
             this.Close();

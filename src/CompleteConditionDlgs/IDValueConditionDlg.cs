@@ -31,7 +31,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// åå§åè°ç¨çª"å£Dlg12"ï¼ä»¥åè°ç¨å¯¹è¯æ¡Typeç±»å
         /// </summary>
         /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
-        public void Init(ExecuteObjectDlgs.EventsDlgs.Dlg12 parent, Config.CompleteConditionType type)
+        public void Init(ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions parent, Config.CompleteConditionType type)
         {
             this.parent = parent;
             this.type = type;
@@ -64,15 +64,15 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                         // empty text goes through as is.
                         object[] list = new object[] { this.text_ID.Text, this.text_Value.Text };
                         cc = Config.CompleteConditions.Create(type, list);
-                        // dlgType 1 comes from the CompleteConditionDlg overload, 2 from the Dlg12
-                        // one; any other value, including 0 before Init, takes the Dlg12 path.
+                        // dlgType 1 comes from the CompleteConditionDlg overload, 2 from the DlgGuideConditions
+                        // one; any other value, including 0 before Init, takes the DlgGuideConditions path.
                         if (dlgType == 1)
                         {
                             (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
                         }
                         else
                         {
-                            (this.parent as ExecuteObjectDlgs.EventsDlgs.Dlg12).AddItem(cc);
+                            (this.parent as ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions).AddItem(cc);
                         }
                     }
                     break;
@@ -89,7 +89,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                         }
                         else
                         {
-                            (this.parent as ExecuteObjectDlgs.EventsDlgs.Dlg12).AddItem(cc);
+                            (this.parent as ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions).AddItem(cc);
                         }
                     }
                     break;

@@ -35,7 +35,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// åå§åè°ç¨çª"å£Dlg12"ï¼ä»¥åè°ç¨å¯¹è¯æ¡Typeç±»å
         /// </summary>
         /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
-        public void Init(ExecuteObjectDlgs.EventsDlgs.Dlg12 parent, Config.CompleteConditionType type)
+        public void Init(ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions parent, Config.CompleteConditionType type)
         {
             this.parent = (Form)parent;
             this.type = type;
@@ -68,14 +68,14 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
             object[] list = new object[] { value };
             Config.CompleteConditions cc = Config.CompleteConditions.Create(type, list);
             // dlgType is set by whichever Init overload ran; anything but 1, including 0 when Init
-            // was skipped, routes to Dlg12.
+            // was skipped, routes to DlgGuideConditions.
             if (dlgType == 1)
             {
                 (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
             }
             else
             {
-                (this.parent as ExecuteObjectDlgs.EventsDlgs.Dlg12).AddItem(cc);
+                (this.parent as ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions).AddItem(cc);
             }
             this.Close();
         }

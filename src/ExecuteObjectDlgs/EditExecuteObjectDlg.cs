@@ -281,68 +281,68 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 || type == EventType.ENTERCLOSE || type == EventType.ENTEROPEN || type == EventType.EXITCLOSE 
                 || type == EventType.EXITOPEN || type == EventType.FRESHGUIDE)
             {
-                Dlg1 dlg = new Dlg1();
+                DlgSingleValue dlg = new DlgSingleValue();
                 dlg.Init(false, this, type);
                 dlg.ShowDialog();
             }
             else if (type == EventType.ONCETIMER || type == EventType.CIRCULARTIMER || type == EventType.GETBUFF 
                 || type == EventType.SHAPESHIFT || type == EventType.ALERTRANGE )
             {
-                Dlg2 dlg = new Dlg2();
+                DlgIDValue dlg = new DlgIDValue();
                 dlg.Init(false, this, type);
                 dlg.ShowDialog();
             }
             else if( type == EventType.PLAYCG )
             {
-                Dlg3 dlg = new Dlg3();
+                DlgPlayCG dlg = new DlgPlayCG();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if( type == EventType.ACTION )
             {
-                Dlg4 dlg = new Dlg4();
+                DlgCharacterAction dlg = new DlgCharacterAction();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if( type == EventType.ENVIROMENTOPERATE )
             {
-                Dlg5 dlg = new Dlg5();
+                DlgEnviromentOperate dlg = new DlgEnviromentOperate();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if( type == EventType.SETENVVARIABLE )
             {
-                Dlg6 dlg = new Dlg6();
+                DlgSetEnviroment dlg = new DlgSetEnviroment();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if( type == EventType.PLAYSKILL || type == EventType.CALLMINERALS )
             {
-                Dlg7 dlg = new Dlg7();
+                DlgIDValuePosition dlg = new DlgIDValuePosition();
                 dlg.Init(false, this, type);
                 dlg.ShowDialog();
             }
             else if( type == EventType.CALLMONSTERS )
             {
-                Dlg8 dlg = new Dlg8();
+                DlgCallMonster dlg = new DlgCallMonster();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if( type == EventType.CALLSPECIALEFFECT )
             {
-                Dlg9 dlg = new Dlg9();
+                DlgCallSpecialEffect dlg = new DlgCallSpecialEffect();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if (type == EventType.DIALOG)
             {
-                Dlg10 dlg = new Dlg10();
+                DlgCharacterDialog dlg = new DlgCharacterDialog();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if (type == EventType.MOVE)
             {
-                Dlg11 dlg = new Dlg11();
+                DlgMonsterMove dlg = new DlgMonsterMove();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
@@ -354,17 +354,17 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
             }
             else if (type == EventType.KILLMONSTER)
             {
-                Dlg13 dlg = new Dlg13();
+                DlgKillMonster dlg = new DlgKillMonster();
                 dlg.Init(false, this);
                 dlg.ShowDialog();
             }
             else if (type == EventType.COLLECTMINERAL)
             {
                 // The event is created and added to the tree before the dialog opens. The same
-                // missionCM list instance is passed to Create and to Dlg14.Init, and the dialog
+                // missionCM list instance is passed to Create and to DlgCollectMineral.Init, and the dialog
                 // fills it in. The event stays in the list even if the dialog is closed without
                 // entries.
-                Dlg14 dlg = new Dlg14();
+                DlgCollectMineral dlg = new DlgCollectMineral();
                 List<MissionCollectMineral> missionCM = new List<MissionCollectMineral>();
                 object[] args = new object[1] { missionCM };
                 ExeEvents ee = ExeEvents.Create(type, false, args);
@@ -450,7 +450,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
             }
             else if (infoTree.SelectedNode.Text.Contains(Mappings.Instance.Actions[EventType.KILLMONSTER]))
             {
-                Dlg13 dlg = new Dlg13();
+                DlgKillMonster dlg = new DlgKillMonster();
                 // The as-cast gives null if the mapped event is not a KillMonster, and that null
                 // is passed on to the dialog.
                 KillMonster ee = m_EventMapping[infoTree.SelectedNode] as KillMonster;
@@ -481,68 +481,68 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 || type == EventType.ENTERCLOSE || type == EventType.ENTEROPEN || type == EventType.EXITCLOSE
                 || type == EventType.EXITOPEN || type == EventType.FRESHGUIDE)
                 {
-                    Dlg1 dlg = new Dlg1();
+                    DlgSingleValue dlg = new DlgSingleValue();
                     dlg.Init(false, this, type, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.ONCETIMER || type == EventType.CIRCULARTIMER || type == EventType.GETBUFF
                     || type == EventType.SHAPESHIFT || type == EventType.ALERTRANGE)
                 {
-                    Dlg2 dlg = new Dlg2();
+                    DlgIDValue dlg = new DlgIDValue();
                     dlg.Init(false, this, type, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.PLAYCG)
                 {
-                    Dlg3 dlg = new Dlg3();
+                    DlgPlayCG dlg = new DlgPlayCG();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.ACTION)
                 {
-                    Dlg4 dlg = new Dlg4();
+                    DlgCharacterAction dlg = new DlgCharacterAction();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.ENVIROMENTOPERATE)
                 {
-                    Dlg5 dlg = new Dlg5();
+                    DlgEnviromentOperate dlg = new DlgEnviromentOperate();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.SETENVVARIABLE)
                 {
-                    Dlg6 dlg = new Dlg6();
+                    DlgSetEnviroment dlg = new DlgSetEnviroment();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.PLAYSKILL || type == EventType.CALLMINERALS)
                 {
-                    Dlg7 dlg = new Dlg7();
+                    DlgIDValuePosition dlg = new DlgIDValuePosition();
                     dlg.Init(false, this, type, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.CALLMONSTERS)
                 {
-                    Dlg8 dlg = new Dlg8();
+                    DlgCallMonster dlg = new DlgCallMonster();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.CALLSPECIALEFFECT)
                 {
-                    Dlg9 dlg = new Dlg9();
+                    DlgCallSpecialEffect dlg = new DlgCallSpecialEffect();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.DIALOG)
                 {
-                    Dlg10 dlg = new Dlg10();
+                    DlgCharacterDialog dlg = new DlgCharacterDialog();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.MOVE)
                 {
-                    Dlg11 dlg = new Dlg11();
+                    DlgMonsterMove dlg = new DlgMonsterMove();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
@@ -554,14 +554,14 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 }
                 else if (type == EventType.KILLMONSTER)
                 {
-                    Dlg13 dlg = new Dlg13();
+                    DlgKillMonster dlg = new DlgKillMonster();
                     dlg.Init(false, this, ee);
                     dlg.ShowDialog();
                 }
                 else if (type == EventType.COLLECTMINERAL)
                 {
-                    Dlg14 dlg = new Dlg14();
-                    // The event's own list is passed to Dlg14, so the dialog edits the stored
+                    DlgCollectMineral dlg = new DlgCollectMineral();
+                    // The event's own list is passed to DlgCollectMineral, so the dialog edits the stored
                     // entries directly.
                     List<MissionCollectMineral> missionCM = (ee as CollectMineral).missionCM;
                     dlg.Init(this, missionCM);

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-    public partial class Dlg12
+    public partial class DlgGuideConditions
     {
         public System.ComponentModel.IContainer components;
 
@@ -92,7 +92,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
             Controls.Add(button3);
             Controls.Add(button2);
             Controls.Add(button1);
-            Name = "Dlg12";
+            Name = "DlgGuideConditions";
             Text = "CompleteConditionDlg";
             ResumeLayout(false);
         }

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg1 : Form
+	public class DlgSingleValue : Form
 	{
-		public Dlg1()
+		public DlgSingleValue()
 		{
 			this.InitializeComponent();
 		}
@@ -47,7 +47,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.button_commit);
 			base.Controls.Add(this.textBox1);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg1";
+			base.Name = "DlgSingleValue";
 			this.Text = "Dlg1";
 			this.ResumeLayout(false);
 			this.PerformLayout();

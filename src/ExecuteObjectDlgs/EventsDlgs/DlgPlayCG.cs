@@ -4,20 +4,17 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg5 : Form
+	public class DlgPlayCG : Form
 	{
-		public Dlg5()
+		public DlgPlayCG()
 		{
 			this.InitializeComponent();
 		}
 		public void InitializeComponent()
 		{
 			this.label1 = new Label();
-			this.label2 = new Label();
-			this.label3 = new Label();
 			this.textBox1 = new TextBox();
-			this.textBox2 = new TextBox();
-			this.textBox3 = new TextBox();
+			this.checkBox1 = new CheckBox();
 			this.button_commit = new Button();
 			this.button_cancel = new Button();
 			this.SuspendLayout();
@@ -25,86 +22,71 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			this.label1.Location = new Point(21, 34);
 			this.label1.Name = "label1";
 			this.label1.TabIndex = 0;
-			this.label1.Text = "环境变量";
+			this.label1.Text = "CG名字";
 			this.textBox1.Location = new Point(96, 31);
 			this.textBox1.Name = "textBox1";
 			this.textBox1.Size = new Size(136, 21);
 			this.textBox1.TabIndex = 1;
-			this.label2.AutoSize = true;
-			this.label2.Location = new Point(21, 67);
-			this.label2.Name = "label2";
-			this.label2.TabIndex = 2;
-			this.label2.Text = "运算符";
-			this.textBox2.Location = new Point(96, 64);
-			this.textBox2.Name = "textBox2";
-			this.textBox2.Size = new Size(136, 21);
-			this.textBox2.TabIndex = 3;
-			this.label3.AutoSize = true;
-			this.label3.Location = new Point(21, 100);
-			this.label3.Name = "label3";
-			this.label3.TabIndex = 4;
-			this.label3.Text = "数值";
-			this.textBox3.Location = new Point(96, 97);
-			this.textBox3.Name = "textBox3";
-			this.textBox3.Size = new Size(136, 21);
-			this.textBox3.TabIndex = 5;
-			this.button_commit.Location = new Point(23, 146);
+			this.checkBox1.AutoSize = true;
+			this.checkBox1.Location = new Point(23, 66);
+			this.checkBox1.Name = "checkBox1";
+			this.checkBox1.TabIndex = 2;
+			this.checkBox1.Text = "是否可以跳过";
+			this.checkBox1.UseVisualStyleBackColor = true;
+			this.button_commit.Location = new Point(23, 113);
 			this.button_commit.Name = "button_commit";
 			this.button_commit.Size = new Size(75, 23);
-			this.button_commit.TabIndex = 6;
+			this.button_commit.TabIndex = 3;
 			this.button_commit.Text = "确定";
 			this.button_commit.UseVisualStyleBackColor = true;
 			this.button_commit.Click += new EventHandler(this.button_commit_Click);
-			this.button_cancel.Location = new Point(157, 146);
+			this.button_cancel.Location = new Point(157, 113);
 			this.button_cancel.Name = "button_cancel";
 			this.button_cancel.Size = new Size(75, 23);
-			this.button_cancel.TabIndex = 7;
+			this.button_cancel.TabIndex = 4;
 			this.button_cancel.Text = "取消";
 			this.button_cancel.UseVisualStyleBackColor = true;
 			this.button_cancel.Click += new EventHandler(this.button_cancel_Click);
 			base.AutoScaleDimensions = new SizeF(6f, 12f);
 			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(271, 186);
+			base.ClientSize = new Size(271, 153);
 			base.Controls.Add(this.button_cancel);
 			base.Controls.Add(this.button_commit);
-			base.Controls.Add(this.textBox3);
-			base.Controls.Add(this.label3);
-			base.Controls.Add(this.textBox2);
-			base.Controls.Add(this.label2);
+			base.Controls.Add(this.checkBox1);
 			base.Controls.Add(this.textBox1);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg5";
-			this.Text = "变量赋值";
+			base.Name = "DlgPlayCG";
+			this.Text = "播放CG";
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
 		/// <summary>
-		/// Always ENVIROMENTOPERATE. When editing, ee must be an EnviromentOperate. All three
-		/// values are kept as typed.
+		/// Always PLAYCG. When editing, ee must be a PlayCG.
 		/// </summary>
 		public void Init(bool isGlobal, INodeOperations parent, ExeEvents ee = null)
 		{
 			this.isGlobal = isGlobal;
 			this.parent = parent;
-			this.type = EventType.ENVIROMENTOPERATE;
+			this.type = EventType.PLAYCG;
 			this.isCreate = (ee == null);
 			if (this.isCreate)
 			{
 				return;
 			}
 			this.curr = ee;
-			EnviromentOperate enviromentOperate = ee as EnviromentOperate;
-			this.textBox1.Text = enviromentOperate.VarName;
-			this.textBox2.Text = enviromentOperate.Operation;
-			this.textBox3.Text = enviromentOperate.VarValue;
+			PlayCG playCG = ee as PlayCG;
+			this.textBox1.Text = playCG.CGID;
+			this.checkBox1.Checked = playCG.BCanSkip;
 		}
+		/// <summary>
+		/// The CG name is kept as typed; PlayCG's Alter casts it to string and the flag to bool.
+		/// </summary>
 		public void button_commit_Click(object sender, EventArgs e)
 		{
 			object[] objs = new object[]
 			{
 				this.textBox1.Text,
-				this.textBox2.Text,
-				this.textBox3.Text
+				this.checkBox1.Checked
 			};
 			if (this.isCreate)
 			{
@@ -123,11 +105,8 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Close();
 		}
 		public Label label1;
-		public Label label2;
-		public Label label3;
 		public TextBox textBox1;
-		public TextBox textBox2;
-		public TextBox textBox3;
+		public CheckBox checkBox1;
 		public Button button_commit;
 		public Button button_cancel;
 		public INodeOperations parent;

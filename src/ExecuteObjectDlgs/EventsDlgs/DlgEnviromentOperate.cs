@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg4 : Form
+	public class DlgEnviromentOperate : Form
 	{
-		public Dlg4()
+		public DlgEnviromentOperate()
 		{
 			this.InitializeComponent();
 		}
@@ -15,11 +15,9 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			this.label1 = new Label();
 			this.label2 = new Label();
 			this.label3 = new Label();
-			this.label4 = new Label();
 			this.textBox1 = new TextBox();
 			this.textBox2 = new TextBox();
-			this.combo_PlayType = new ComboBox();
-			this.combo_ActorType = new ComboBox();
+			this.textBox3 = new TextBox();
 			this.button_commit = new Button();
 			this.button_cancel = new Button();
 			this.SuspendLayout();
@@ -27,7 +25,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			this.label1.Location = new Point(21, 34);
 			this.label1.Name = "label1";
 			this.label1.TabIndex = 0;
-			this.label1.Text = "目标ID";
+			this.label1.Text = "环境变量";
 			this.textBox1.Location = new Point(96, 31);
 			this.textBox1.Name = "textBox1";
 			this.textBox1.Size = new Size(136, 21);
@@ -36,7 +34,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			this.label2.Location = new Point(21, 67);
 			this.label2.Name = "label2";
 			this.label2.TabIndex = 2;
-			this.label2.Text = "目标动作";
+			this.label2.Text = "运算符";
 			this.textBox2.Location = new Point(96, 64);
 			this.textBox2.Name = "textBox2";
 			this.textBox2.Size = new Size(136, 21);
@@ -45,99 +43,68 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			this.label3.Location = new Point(21, 100);
 			this.label3.Name = "label3";
 			this.label3.TabIndex = 4;
-			this.label3.Text = "播放方式";
-			// Item i stands for PlayType i + 1: 1 once, 2 loop.
-			this.combo_PlayType.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.combo_PlayType.Items.AddRange(new object[]
-			{
-				"单次",
-				"循环"
-			});
-			this.combo_PlayType.Location = new Point(96, 97);
-			this.combo_PlayType.Name = "combo_PlayType";
-			this.combo_PlayType.Size = new Size(136, 20);
-			this.combo_PlayType.TabIndex = 5;
-			this.combo_PlayType.SelectedIndex = 0;
-			this.label4.AutoSize = true;
-			this.label4.Location = new Point(21, 133);
-			this.label4.Name = "label4";
-			this.label4.TabIndex = 6;
-			this.label4.Text = "人物类型";
-			// Item i stands for ActorType i: 0 player, 1 NPC, 2 monster.
-			this.combo_ActorType.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.combo_ActorType.Items.AddRange(new object[]
-			{
-				"玩家",
-				"NPC",
-				"怪物"
-			});
-			this.combo_ActorType.Location = new Point(96, 130);
-			this.combo_ActorType.Name = "combo_ActorType";
-			this.combo_ActorType.Size = new Size(136, 20);
-			this.combo_ActorType.TabIndex = 7;
-			this.combo_ActorType.SelectedIndex = 0;
-			this.button_commit.Location = new Point(23, 177);
+			this.label3.Text = "数值";
+			this.textBox3.Location = new Point(96, 97);
+			this.textBox3.Name = "textBox3";
+			this.textBox3.Size = new Size(136, 21);
+			this.textBox3.TabIndex = 5;
+			this.button_commit.Location = new Point(23, 146);
 			this.button_commit.Name = "button_commit";
 			this.button_commit.Size = new Size(75, 23);
-			this.button_commit.TabIndex = 8;
+			this.button_commit.TabIndex = 6;
 			this.button_commit.Text = "确定";
 			this.button_commit.UseVisualStyleBackColor = true;
 			this.button_commit.Click += new EventHandler(this.button_commit_Click);
-			this.button_cancel.Location = new Point(157, 177);
+			this.button_cancel.Location = new Point(157, 146);
 			this.button_cancel.Name = "button_cancel";
 			this.button_cancel.Size = new Size(75, 23);
-			this.button_cancel.TabIndex = 9;
+			this.button_cancel.TabIndex = 7;
 			this.button_cancel.Text = "取消";
 			this.button_cancel.UseVisualStyleBackColor = true;
 			this.button_cancel.Click += new EventHandler(this.button_cancel_Click);
 			base.AutoScaleDimensions = new SizeF(6f, 12f);
 			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new Size(271, 217);
+			base.ClientSize = new Size(271, 186);
 			base.Controls.Add(this.button_cancel);
 			base.Controls.Add(this.button_commit);
-			base.Controls.Add(this.combo_ActorType);
-			base.Controls.Add(this.label4);
-			base.Controls.Add(this.combo_PlayType);
+			base.Controls.Add(this.textBox3);
 			base.Controls.Add(this.label3);
 			base.Controls.Add(this.textBox2);
 			base.Controls.Add(this.label2);
 			base.Controls.Add(this.textBox1);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg4";
-			this.Text = "角色动作";
+			base.Name = "DlgEnviromentOperate";
+			this.Text = "变量赋值";
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
 		/// <summary>
-		/// Always ACTION. When editing, ee must be a CharacterAction. The combos read the two types
-		/// as Info does: PlayType 1 is once and anything else loop, ActorType 0 is the player, 1 an
-		/// NPC and anything else a monster.
+		/// Always ENVIROMENTOPERATE. When editing, ee must be an EnviromentOperate. All three
+		/// values are kept as typed.
 		/// </summary>
 		public void Init(bool isGlobal, INodeOperations parent, ExeEvents ee = null)
 		{
 			this.isGlobal = isGlobal;
 			this.parent = parent;
-			this.type = EventType.ACTION;
+			this.type = EventType.ENVIROMENTOPERATE;
 			this.isCreate = (ee == null);
 			if (this.isCreate)
 			{
 				return;
 			}
 			this.curr = ee;
-			CharacterAction characterAction = ee as CharacterAction;
-			this.textBox1.Text = characterAction.ID.ToString();
-			this.textBox2.Text = characterAction.Action;
-			this.combo_PlayType.SelectedIndex = (characterAction.PlayType == 1) ? 0 : 1;
-			this.combo_ActorType.SelectedIndex = (characterAction.ActorType == 0 || characterAction.ActorType == 1) ? characterAction.ActorType : 2;
+			EnviromentOperate enviromentOperate = ee as EnviromentOperate;
+			this.textBox1.Text = enviromentOperate.VarName;
+			this.textBox2.Text = enviromentOperate.Operation;
+			this.textBox3.Text = enviromentOperate.VarValue;
 		}
 		public void button_commit_Click(object sender, EventArgs e)
 		{
 			object[] objs = new object[]
 			{
-				Convert.ToInt32(this.textBox1.Text),
+				this.textBox1.Text,
 				this.textBox2.Text,
-				this.combo_PlayType.SelectedIndex + 1,
-				this.combo_ActorType.SelectedIndex
+				this.textBox3.Text
 			};
 			if (this.isCreate)
 			{
@@ -158,11 +125,9 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 		public Label label1;
 		public Label label2;
 		public Label label3;
-		public Label label4;
 		public TextBox textBox1;
 		public TextBox textBox2;
-		public ComboBox combo_PlayType;
-		public ComboBox combo_ActorType;
+		public TextBox textBox3;
 		public Button button_commit;
 		public Button button_cancel;
 		public INodeOperations parent;

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg10 : Form
+	public class DlgCharacterDialog : Form
 	{
-		public Dlg10()
+		public DlgCharacterDialog()
 		{
 			this.InitializeComponent();
 		}
@@ -128,7 +128,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.label3);
 			base.Controls.Add(this.label2);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg10";
+			base.Name = "DlgCharacterDialog";
 			this.Text = "角色对话";
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg11 : Form
+	public class DlgMonsterMove : Form
 	{
-		public Dlg11()
+		public DlgMonsterMove()
 		{
 			this.InitializeComponent();
 		}
@@ -88,7 +88,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.label3);
 			base.Controls.Add(this.label2);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg11";
+			base.Name = "DlgMonsterMove";
 			this.Text = "移动";
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -5,7 +5,7 @@ using MMOEctypeEditor.Config;
 
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-    public partial class Dlg12 : Form
+    public partial class DlgGuideConditions : Form
     {
         public INodeOperations parent;
 
@@ -17,7 +17,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 
         private bool isGlobal = false;
         
-        public Dlg12()
+        public DlgGuideConditions()
         {
             InitializeComponent();
         }

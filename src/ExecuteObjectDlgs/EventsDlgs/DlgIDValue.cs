@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg2 : Form
+	public class DlgIDValue : Form
 	{
-		public Dlg2()
+		public DlgIDValue()
 		{
 			this.InitializeComponent();
 		}
@@ -60,7 +60,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.label2);
 			base.Controls.Add(this.textBox1);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg2";
+			base.Name = "DlgIDValue";
 			this.Text = "Dlg2";
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg13 : Form
+	public class DlgKillMonster : Form
 	{
-		public Dlg13()
+		public DlgKillMonster()
 		{
 			this.InitializeComponent();
 		}
@@ -113,7 +113,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.text_MonsterID);
 			base.Controls.Add(this.label1);
 			base.Controls.Add(this.listBox);
-			base.Name = "Dlg13";
+			base.Name = "DlgKillMonster";
 			this.Text = "杀怪";
 			this.ResumeLayout(false);
 			this.PerformLayout();

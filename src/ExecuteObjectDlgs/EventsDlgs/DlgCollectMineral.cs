@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg14 : Form
+	public class DlgCollectMineral : Form
 	{
-		public Dlg14()
+		public DlgCollectMineral()
 		{
 			this.InitializeComponent();
 		}
@@ -82,9 +82,9 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.text_MineralID);
 			base.Controls.Add(this.label1);
 			base.Controls.Add(this.listBox);
-			base.Name = "Dlg14";
+			base.Name = "DlgCollectMineral";
 			this.Text = "采集矿物";
-			this.FormClosed += new FormClosedEventHandler(this.Dlg14_FormClosed);
+			this.FormClosed += new FormClosedEventHandler(this.DlgCollectMineral_FormClosed);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -136,7 +136,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 		/// The event's row was made from Info() while the list was empty, so the parent's tree is
 		/// rebuilt however the dialog is closed.
 		/// </summary>
-		public void Dlg14_FormClosed(object sender, FormClosedEventArgs e)
+		public void DlgCollectMineral_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			this.parent.RefreshTreeView();
 		}

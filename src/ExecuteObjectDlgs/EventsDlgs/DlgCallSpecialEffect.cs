@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg9 : Form
+	public class DlgCallSpecialEffect : Form
 	{
-		public Dlg9()
+		public DlgCallSpecialEffect()
 		{
 			this.InitializeComponent();
 		}
@@ -88,7 +88,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.label3);
 			base.Controls.Add(this.label2);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg9";
+			base.Name = "DlgCallSpecialEffect";
 			this.Text = "召唤特效";
 			this.ResumeLayout(false);
 			this.PerformLayout();

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using MMOEctypeEditor.Config;
 namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 {
-	public class Dlg8 : Form
+	public class DlgCallMonster : Form
 	{
-		public Dlg8()
+		public DlgCallMonster()
 		{
 			this.InitializeComponent();
 		}
@@ -66,7 +66,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Controls.Add(this.label3);
 			base.Controls.Add(this.label2);
 			base.Controls.Add(this.label1);
-			base.Name = "Dlg8";
+			base.Name = "DlgCallMonster";
 			this.Text = "召唤怪物";
 			this.ResumeLayout(false);
 			this.PerformLayout();
