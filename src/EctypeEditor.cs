@@ -43,7 +43,7 @@ namespace MMOEctypeEditor
         public Graphics m_Graphics;
 
         public TreeNode m_RootTreeNode = null;
-        public List<LayoutLine> m_LaytouLines = new List<LayoutLine>();
+        public List<LayoutLine> m_LayoutLines = new List<LayoutLine>();
         public LayoutLine m_CurrentLayoutLine = null;
         public bool m_bDraging = false;
         public bool m_GridViewValidate = false;
@@ -295,9 +295,8 @@ namespace MMOEctypeEditor
             }
             string xmlPath = m_WorkSpace + "\\" + ectype.FilePath + ".xml";
             // A missing file is treated as read-only, so it shows the normal icon.
-            bool exists = File.Exists(xmlPath);
             bool rdonly = true;
-            if (exists)
+            if (File.Exists(xmlPath))
             {
                 FileInfo fi = new FileInfo(xmlPath);
                 rdonly = fi.IsReadOnly;
@@ -364,7 +363,7 @@ namespace MMOEctypeEditor
                 LuaFile.WriteLuaToFile(m_lua, "E:\\test2.lua", tbl);
         }
 
-        public void PenalMouseUp(object sender, MouseEventArgs e)
+        public void PanelMouseUp(object sender, MouseEventArgs e)
         {
             base.OnMouseUp(e);
             m_LateLocation = e.Location;
@@ -409,10 +408,8 @@ namespace MMOEctypeEditor
        public  void ButtonMove( object sender, MouseEventArgs e)
         {
             m_LateLocation = e.Location;
-            if (e.Button == MouseButtons.Left && m_IsDown == true)
+            if (e.Button == MouseButtons.Left && m_IsDown)
             {
-                Point offsetPt = new Point(e.Location.X - m_LateLocation.X,e.Location.Y - m_LateLocation.Y);
-
                 Button btn = sender as Button;
                 SetButtonPosition(btn, new Point(btn.Location.X + m_LateLocation.X ,btn.Location.Y + m_LateLocation.Y));
                 this.panel1.Refresh();
@@ -430,9 +427,7 @@ namespace MMOEctypeEditor
                 // Release marks the layout as edited and stores the button's top-left corner as the
                 // layout's location, where CreateNewLayoutButton puts it back.
                 Button btn = sender as Button;
-                Point pt = btn.Location;
-
-                m_Mapping[btn].Location = new Vector2(Convert.ToDouble(pt.X), Convert.ToDouble(pt.Y));
+                m_Mapping[btn].Location = new Vector2(btn.Location.X, btn.Location.Y);
                 m_bSaved = false;
             }
 
@@ -475,15 +470,15 @@ namespace MMOEctypeEditor
             int name_count = 1;
             while(true)
             {
-                bool duplicate = true;
+                bool isFree = true;
                 foreach (Layout pLayout in m_CurrentEctype.m_Layouts)
                 {
                     if (pLayout.LayoutName == "新版面" + name_count.ToString())
                     {
-                        duplicate = false;
+                        isFree = false;
                     }
                 }
-                if (duplicate == true)
+                if (isFree)
                 {
                     return "新版面" + name_count.ToString();
                 }
@@ -553,7 +548,7 @@ namespace MMOEctypeEditor
         /// </summary>
         public void ClearUI()
         {
-            m_LaytouLines.Clear();
+            m_LayoutLines.Clear();
             foreach( Button btn in new List<Button>(m_Mapping.Keys))
             {
                 panel1.Controls.Remove(btn);
@@ -578,7 +573,7 @@ namespace MMOEctypeEditor
         /// A fresh dungeon gets entry and exit layouts at fixed positions and is saved at once so
         /// it appears in the workspace. After the reload it is marked unsaved again.
         /// </summary>
-        public void InitAnNewEctype(string newEctypeText)
+        public void InitNewEctype(string name)
         {
             m_bSaved = true;
             m_bIsInput = false;
@@ -589,7 +584,7 @@ namespace MMOEctypeEditor
                 treeView.ExpandAll();
             }
 
-            m_RootTreeNode.Nodes.Add(newEctypeText, newEctypeText, 1, 1);
+            m_RootTreeNode.Nodes.Add(name, name, 1, 1);
 
             m_CurrentEctype = new Config.Ectype();
 
@@ -610,8 +605,8 @@ namespace MMOEctypeEditor
             if (m_Graphics != null)
                 m_Graphics.Dispose();
             m_Graphics = panel1.CreateGraphics();
-            m_CurrentEctype.Name = newEctypeText;
-            EctypeName.Text = newEctypeText;
+            m_CurrentEctype.Name = name;
+            EctypeName.Text = name;
             SaveEctype();
             this.InitWorkSpace();
             RefreshInfos();
@@ -639,9 +634,9 @@ namespace MMOEctypeEditor
         {
             // The line is split at its midpoint so the arrow cap of the first half sits mid-way
             // along the connection. From (0, 0) to (100, 50), the midpoint is (50, 25).
-            Point tmp = new Point((from.X + to.X)/2, (from.Y + to.Y)/2);
-            m_Graphics.DrawLine(p, from, tmp);
-            m_Graphics.DrawLine(p, tmp, to);
+            Point midpoint = new Point((from.X + to.X)/2, (from.Y + to.Y)/2);
+            m_Graphics.DrawLine(p, from, midpoint);
+            m_Graphics.DrawLine(p, midpoint, to);
         }
 
         public void RePaint(Point pt)
@@ -652,7 +647,7 @@ namespace MMOEctypeEditor
             Pen pen = new Pen(Color.Blue, 8);
             pen.StartCap = System.Drawing.Drawing2D.LineCap.Round;
             pen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
-            foreach (LayoutLine line in m_LaytouLines)
+            foreach (LayoutLine line in m_LayoutLines)
             {
                 if (line.state == LayoutLine.LineState.Finished)
                     DrawButtonLines(GetButtonCenter(line.start), GetButtonCenter(line.to), pen);
@@ -679,12 +674,12 @@ namespace MMOEctypeEditor
         public void DrawLineBetweenLayouts(object sender, EventArgs e)
         {
             LayoutLine line = new LayoutLine();
-            ToolStripMenuItem btn = sender as ToolStripMenuItem;
-            ContextMenuStrip btnStrip = btn.GetCurrentParent() as ContextMenuStrip;
-            line.start = btnStrip.SourceControl as Button;
+            ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
+            ContextMenuStrip menu = menuItem.GetCurrentParent() as ContextMenuStrip;
+            line.start = menu.SourceControl as Button;
             line.state = LayoutLine.LineState.Drawing;
             m_CurrentLayoutLine = line;
-            m_LaytouLines.Add(line);
+            m_LayoutLines.Add(line);
             m_bDrawingLine = true;
             m_bSaved = false;
         }
@@ -696,8 +691,8 @@ namespace MMOEctypeEditor
 
         public void OnRemoveLine(object sender, System.EventArgs e)
         {
-            ToolStripMenuItem btn = sender as ToolStripMenuItem; 
-            LayoutLine line = m_RemoveLines[btn];
+            ToolStripMenuItem menuItem = sender as ToolStripMenuItem; 
+            LayoutLine line = m_RemoveLines[menuItem];
             RemoveLine(line);      
             this.panel1.Refresh();
             RePaint(new Point(0,0));
@@ -711,7 +706,7 @@ namespace MMOEctypeEditor
         public void RemoveLine(LayoutLine line)
         {
             m_Mapping[line.start].layoutIndex.Remove(m_Mapping[line.to].LayoutID);
-            m_LaytouLines.Remove(line);
+            m_LayoutLines.Remove(line);
         }
 
         /// <summary>
@@ -720,13 +715,13 @@ namespace MMOEctypeEditor
         /// </summary>
         public ToolStripMenuItem CreateMenuItem(LayoutLine line)
         {
-            ToolStripMenuItem btn = new ToolStripMenuItem();
-            btn.Name = line.to.Text;
-            btn.Size = new System.Drawing.Size(124, 22);
-            btn.Text = string.Format("to {0}", line.to.Text);
-            btn.Click += new System.EventHandler(OnRemoveLine);
-            m_RemoveLines.Add(btn, line);
-            return btn;
+            ToolStripMenuItem menuItem = new ToolStripMenuItem();
+            menuItem.Name = line.to.Text;
+            menuItem.Size = new System.Drawing.Size(124, 22);
+            menuItem.Text = string.Format("to {0}", line.to.Text);
+            menuItem.Click += new System.EventHandler(OnRemoveLine);
+            m_RemoveLines.Add(menuItem, line);
+            return menuItem;
         }
 
         /// <summary>
@@ -737,14 +732,14 @@ namespace MMOEctypeEditor
         {
             m_RemoveLines.Clear();
 
-            ToolStripMenuItem btn = sender as ToolStripMenuItem;
-            btn.DropDownItems.Clear();
-            ContextMenuStrip btnStrip = btn.GetCurrentParent() as ContextMenuStrip;
-            Button parent = btnStrip.SourceControl as Button;
-            foreach (LayoutLine pLine in m_LaytouLines)
+            ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
+            menuItem.DropDownItems.Clear();
+            ContextMenuStrip menu = menuItem.GetCurrentParent() as ContextMenuStrip;
+            Button startButton = menu.SourceControl as Button;
+            foreach (LayoutLine pLine in m_LayoutLines)
             {
-                if (pLine.start == parent)
-                    btn.DropDownItems.Add(CreateMenuItem(pLine));
+                if (pLine.start == startButton)
+                    menuItem.DropDownItems.Add(CreateMenuItem(pLine));
             }
         }
 
@@ -806,7 +801,7 @@ namespace MMOEctypeEditor
         /// </summary>
         public void 退出ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if(m_bSaved == true)
+            if(m_bSaved)
             {              
                 Application.Exit();
             }
@@ -835,16 +830,16 @@ namespace MMOEctypeEditor
                 return;
             Button btn = ((sender as ToolStripMenuItem).GetCurrentParent() as ContextMenuStrip).SourceControl as Button;
             List<LayoutLine> lineList = new List<LayoutLine>();
-            foreach (LayoutLine pLayout in m_LaytouLines)
+            foreach (LayoutLine line in m_LayoutLines)
             {
-                if (pLayout == null)
+                if (line == null)
                     return;
-                if (pLayout.start == btn || pLayout.to == btn)
-                    lineList.Add(pLayout);
+                if (line.start == btn || line.to == btn)
+                    lineList.Add(line);
             }
-            foreach (LayoutLine pLayout in lineList)
+            foreach (LayoutLine line in lineList)
             {
-                RemoveLine(pLayout);
+                RemoveLine(line);
             }
 
             m_CurrentEctype.RemoveLayout(m_Mapping[btn]);
@@ -874,7 +869,7 @@ namespace MMOEctypeEditor
                 MessageBox.Show("请先选择或创建一个副本");
                 return;
             }
-            if(m_bIsInput == true)
+            if(m_bIsInput)
             {
                 m_CurrentEctype.Name = EctypeName.Text.Length > 0 ? EctypeName.Text : "新副本";
                 // Text that is not a number, such as "-" or a cleared position, leaves its value
@@ -953,13 +948,11 @@ namespace MMOEctypeEditor
             {
                 etype.FilePath = etype.Name;
             }
-            string tmp = m_WorkSpace + "\\" + etype.FilePath + ".xml";
-            MessageBox.Show(m_WorkSpace + "\\" + etype.FilePath + ".xml");
+            string xmlPath = m_WorkSpace + "\\" + etype.FilePath + ".xml";
+            MessageBox.Show(xmlPath);
 
             //保存文件（保持表现和数据分离）
-            if (SaveSingleTaskToFile(etype, tmp))
-                return true;
-            return false;
+            return SaveSingleTaskToFile(etype, xmlPath);
         }
 
         /// <summary>
@@ -1007,7 +1000,7 @@ namespace MMOEctypeEditor
                 btn.Dispose();
             }
             m_Mapping.Clear();
-            m_LaytouLines.Clear();
+            m_LayoutLines.Clear();
             dataGridView1.Rows.Clear();
             m_bSaved = true;
             m_bNotManual = false;
@@ -1032,13 +1025,13 @@ namespace MMOEctypeEditor
             text_endrotation.Text = m_CurrentEctype.EndRotation.ToString();
 
             //加载变量表数据
-            foreach (Enviroment pLayout in m_CurrentEctype.m_Enviroment)
+            foreach (Enviroment env in m_CurrentEctype.m_Enviroment)
             {
                 int index = dataGridView1.Rows.Add();
                 dataGridView1.Rows[index].Cells[0].ValueType = typeof(System.String);
                 dataGridView1.Rows[index].Cells[1].ValueType = typeof(System.String);
-                dataGridView1.Rows[index].Cells[0].Value = pLayout.name;
-                dataGridView1.Rows[index].Cells[1].Value = pLayout.value;
+                dataGridView1.Rows[index].Cells[0].Value = env.name;
+                dataGridView1.Rows[index].Cells[1].Value = env.value;
             }
 
             //加载版面数据
@@ -1049,19 +1042,19 @@ namespace MMOEctypeEditor
             }
             // Connections are rebuilt from each layout's next list (layoutIndex), which
             // AddNextToLayout and RemoveLine keep. An id that matches no layout draws nothing.
-            foreach (Button btn2 in m_Mapping.Keys)
+            foreach (Button startBtn in m_Mapping.Keys)
             {
-                foreach (int nextLayoutID in m_Mapping[btn2].layoutIndex)
+                foreach (int nextLayoutID in m_Mapping[startBtn].layoutIndex)
                 {
-                    foreach (Button btn3 in m_Mapping.Keys)
+                    foreach (Button targetBtn in m_Mapping.Keys)
                     {
-                        if (nextLayoutID == m_Mapping[btn3].LayoutID)
+                        if (nextLayoutID == m_Mapping[targetBtn].LayoutID)
                         {
                             LayoutLine pLayoutLine = new LayoutLine();
-                            pLayoutLine.start = btn2;
-                            pLayoutLine.to = btn3;
+                            pLayoutLine.start = startBtn;
+                            pLayoutLine.to = targetBtn;
                             pLayoutLine.state = LayoutLine.LineState.Finished;
-                            m_LaytouLines.Add(pLayoutLine);
+                            m_LayoutLines.Add(pLayoutLine);
                         }
                     }
                 }
@@ -1091,10 +1084,7 @@ namespace MMOEctypeEditor
             if (m_bSaved)
             {
                 string treeText = treeView.SelectedNode.Text;
-                m_CurrentEctype = null;
-                Config.Ectype pNextEctype = EctypeManager.Instance.FindEctype(treeText);
-
-                m_CurrentEctype = pNextEctype;
+                m_CurrentEctype = EctypeManager.Instance.FindEctype(treeText);
                 RefreshInfos();
             }
             else
@@ -1142,9 +1132,8 @@ namespace MMOEctypeEditor
                 }
 
                 string xmlPath = m_WorkSpace + "\\" + treeText + ".xml";
-                bool exists = File.Exists(xmlPath);
                 bool rdonly = true;
-                if (exists)
+                if (File.Exists(xmlPath))
                 {
                     FileInfo fi = new FileInfo(xmlPath);
                     rdonly = fi.IsReadOnly;
@@ -1245,9 +1234,8 @@ namespace MMOEctypeEditor
                 }
                 Cursor = Cursors.Arrow;
 
-                bool exists = File.Exists(xmlPath);
                 bool rdonly = true;
-                if (exists)
+                if (File.Exists(xmlPath))
                 {
                     FileInfo fi = new FileInfo(xmlPath);
                     rdonly = fi.IsReadOnly;
@@ -1399,12 +1387,11 @@ namespace MMOEctypeEditor
         {
             if (m_bNotManual)
                 return;
-            object value = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue;
             m_CurrentEctype.m_Enviroment.Clear();
-            foreach (DataGridViewRow pLayout in  dataGridView1.Rows)
+            foreach (DataGridViewRow row in  dataGridView1.Rows)
             {
-                string key = (string)pLayout.Cells[0].EditedFormattedValue.ToString();
-                string val = (string)pLayout.Cells[1].EditedFormattedValue.ToString();
+                string key = row.Cells[0].EditedFormattedValue.ToString();
+                string val = row.Cells[1].EditedFormattedValue.ToString();
                 if (key == "" || val == "")
                     continue;
                 MMOEctypeEditor.Config.Enviroment param = new MMOEctypeEditor.Config.Enviroment(key, val);
@@ -1425,7 +1412,7 @@ namespace MMOEctypeEditor
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            if (m_bSaved == false)
+            if (!m_bSaved)
             {
                 DialogResult dr = MessageBox.Show(" 数据已更改，是否保存？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (DialogResult.Yes == dr)
@@ -1475,11 +1462,9 @@ namespace MMOEctypeEditor
             {
                 m_CurrentEctype.FilePath = m_CurrentEctype.Name;
             }
-            string tmp = m_LuaSpace + "\\" + m_CurrentEctype.FilePath + ".lua";
+            string luaPath = m_LuaSpace + "\\" + m_CurrentEctype.FilePath + ".lua";
 
-            if (SaveSingleTaskToLuaFile(m_CurrentEctype, tmp))
-                return true;
-            return false;
+            return SaveSingleTaskToLuaFile(m_CurrentEctype, luaPath);
         }
 
         public bool SaveSingleTaskToLuaFile(Config.Ectype ectype, string luaFilePath)
@@ -1520,7 +1505,7 @@ namespace MMOEctypeEditor
             return true;
         }
 
-        //检查工作目录
+        //检查XML目录
         public bool CheckXmlPath()
         {
             if (m_XmlSpace == null || !Directory.Exists(m_XmlSpace))
@@ -1540,9 +1525,9 @@ namespace MMOEctypeEditor
             {
                 ectype.FilePath = ectype.Name;
             }
-            string tmp = m_XmlSpace + "\\" + ectype.FilePath + ".xml";
-            MessageBox.Show(tmp);
-            return SaveSingleTaskToXmlFile(ectype, tmp);
+            string xmlPath = m_XmlSpace + "\\" + ectype.FilePath + ".xml";
+            MessageBox.Show(xmlPath);
+            return SaveSingleTaskToXmlFile(ectype, xmlPath);
         }
 
         private void 保存为xmlToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1828,7 +1813,7 @@ namespace MMOEctypeEditor
             this.panel1.TabIndex = 2;
             this.panel1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.PanelMouseMove);
             this.panel1.Paint += new System.Windows.Forms.PaintEventHandler((s, e) => RePaint(panel1.PointToClient(Control.MousePosition)));
-            this.panel1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PenalMouseUp);
+            this.panel1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.PanelMouseUp);
             // 
             // contextMenuStrip2
             // 

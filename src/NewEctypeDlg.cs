@@ -66,7 +66,7 @@ namespace MMOEctypeEditor
 			{
 				return;
 			}
-			this.parent.InitAnNewEctype(name);
+			this.parent.InitNewEctype(name);
 			base.Close();
 		}
 		public void button_cancel_Click(object sender, EventArgs e)

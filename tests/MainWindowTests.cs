@@ -82,7 +82,7 @@ public class MainWindowTests : IDisposable
         Assert.Equal("90", Field<TextBox>("text_endrotation").Text);
         Assert.Equal("hp", editor.dataGridView1.Rows[0].Cells[0].Value);
         Assert.Equal(new System.Drawing.Point(300, 200), LayoutButton(1).Location);
-        var line = Assert.Single(editor.m_LaytouLines);
+        var line = Assert.Single(editor.m_LayoutLines);
         Assert.Same(LayoutButton(0), line.start);
         Assert.Same(LayoutButton(1), line.to);
         Assert.True(editor.m_bSaved);
@@ -166,7 +166,7 @@ public class MainWindowTests : IDisposable
         editor.创建版面ToolStripMenuItem.PerformClick();
         Save();
         Ui.Select(editor, "layouts");
-        Assert.Empty(editor.m_LaytouLines);
+        Assert.Empty(editor.m_LayoutLines);
     }
 
     [Fact]
@@ -182,15 +182,15 @@ public class MainWindowTests : IDisposable
         Save();
 
         Ui.Select(editor, "lines");
-        Assert.Equal(2, editor.m_LaytouLines.Count);
-        Assert.Contains(editor.m_LaytouLines, l => l.start == LayoutButton(1) && l.to == LayoutButton(2));
+        Assert.Equal(2, editor.m_LayoutLines.Count);
+        Assert.Contains(editor.m_LayoutLines, l => l.start == LayoutButton(1) && l.to == LayoutButton(2));
 
         Ui.RightClick(LayoutButton(1));
         editor.OnHoverRemoveLine(editor.删除连线ToolStripMenuItem, EventArgs.Empty);
         ((ToolStripMenuItem)editor.删除连线ToolStripMenuItem.DropDownItems[0]).PerformClick();
         editor.contextMenuStrip1.Close();
         Assert.Empty(editor.m_CurrentEctype.m_Layouts[1].layoutIndex);
-        Assert.Single(editor.m_LaytouLines);
+        Assert.Single(editor.m_LayoutLines);
     }
 
     [Fact]
