@@ -101,7 +101,6 @@ namespace MMOEctypeEditor
             using (StreamWriter sw = new StreamWriter(filePath))
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(t);
-                XmlSerializer serializer = new XmlSerializer(t);
                 xmlSerializer.Serialize(sw, sourceObj);
             }
         }
@@ -136,14 +135,14 @@ namespace MMOEctypeEditor
 
 
         /// <summary>
-        /// Despite the parameter name, this matches against FilePath rather than Name. It is a
-        /// linear scan and returns the first match.
+        /// This matches against FilePath rather than Name. It is a linear scan and returns the
+        /// first match.
         /// </summary>
-        public Ectype FindEctype(string name)
+        public Ectype FindEctype(string filePath)
         {
             foreach (Ectype ectype in m_Ectypes.Values)
             {
-                if (ectype.FilePath == name)
+                if (ectype.FilePath == filePath)
                     return ectype;
             }
             return null;
@@ -151,7 +150,7 @@ namespace MMOEctypeEditor
 
         public Ectype GetEctype(string Name)
         {
-            if (m_Ectypes.ContainsKey(Name.ToString()))
+            if (m_Ectypes.ContainsKey(Name))
                 return m_Ectypes[Name];
             return null;
         }
@@ -164,9 +163,7 @@ namespace MMOEctypeEditor
 
         public bool ContainsEctype(string Name)
         {
-            if (m_Ectypes.ContainsKey(Name))
-                return true;
-            return false;
+            return m_Ectypes.ContainsKey(Name);
         }
 
         /// <summary>
@@ -188,9 +185,9 @@ namespace MMOEctypeEditor
         /// The first line of the file is the count of ids. An empty or null list writes no file and
         /// returns false.
         /// </summary>
-        public bool ExportEctypeData(List<uint> ectypes, string filepath)
+        public bool ExportEctypeData(List<uint> ectypeIds, string filepath)
         {
-            if (ectypes == null || ectypes.Count < 1)
+            if (ectypeIds == null || ectypeIds.Count < 1)
                 return false;
 
             StreamWriter writer = null;
@@ -198,8 +195,8 @@ namespace MMOEctypeEditor
             {
                 // false means overwrite rather than append.
                 writer = new StreamWriter(filepath, false);
-                writer.Write(ectypes.Count.ToString() + "\n");
-                for (int i = 0; i < ectypes.Count; ++i)
+                writer.Write(ectypeIds.Count.ToString() + "\n");
+                for (int i = 0; i < ectypeIds.Count; ++i)
                 {
                 }
             }

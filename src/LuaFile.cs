@@ -21,11 +21,11 @@ namespace MMOEctypeEditor
             if (File.Exists(Path.GetFullPath(path)))
             {
                 MessageBox.Show("path"+path);
-                string str = File.ReadAllText(path);
-                MessageBox.Show("str" + str);
+                string script = File.ReadAllText(path);
+                MessageBox.Show("str" + script);
                 // Expects the script to return a table as its first value. No value, or any other
                 // first value, gives null.
-                return ((object[])lua.DoString(str))?.FirstOrDefault() as LuaTable;
+                return lua.DoString(script)?.FirstOrDefault() as LuaTable;
             }
 
             return null;
@@ -39,7 +39,7 @@ namespace MMOEctypeEditor
             {
                 File.Create(path).Close();
             }
-            WriteLuaTableToFile(lua, lt);
+            AppendLuaTable(lua, lt);
             MessageBox.Show(content);
             File.WriteAllText(path, content);
         }
@@ -48,7 +48,7 @@ namespace MMOEctypeEditor
         {
             // Uses Lua's built-in type() so that tables and strings are told apart by their Lua
             // type.
-            return ((object[])lua.GetFunction("type").Call(new object[]{obj}))[0] as string;
+            return lua.GetFunction("type").Call(new object[]{obj})[0] as string;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace MMOEctypeEditor
             return key is string ? "[\"" + LuaManager.Escape((string)key) + "\"]" : String.Format(CultureInfo.InvariantCulture, "[{0}]", key);
         }
 
-        public static void WriteLuaTableToFile(Lua lua,LuaTable lt, string tableName = "")
+        public static void AppendLuaTable(Lua lua,LuaTable lt, string tableName = "")
         {
             string head;
             string tail;
@@ -83,7 +83,7 @@ namespace MMOEctypeEditor
                 string luaType = GetLuaType(lua, lt[item]);
                 if (luaType == "table")
                 {
-                    WriteLuaTableToFile(lua, lt[item] as LuaTable, GetLuaKey(item));
+                    AppendLuaTable(lua, lt[item] as LuaTable, GetLuaKey(item));
                 }
                 else if (luaType == "string")
                 {
