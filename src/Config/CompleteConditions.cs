@@ -70,9 +70,7 @@ namespace MMOEctypeEditor.Config
         {
             // The bare type name with no separator. Subclasses append their fields right after it,
             // e.g. ID 5, ">", 100 gives "DAMAGEVALUE5,>,100,".
-            StringBuilder sb = new StringBuilder();
-            sb.Append(type.ToString());
-            return sb.ToString();
+            return type.ToString();
         }
         /// <summary>
         /// Empty so that every subclass can call it first. The type itself is never written to the

@@ -2,10 +2,6 @@ using System.IO;
 
 namespace MMOEctypeEditor.Config
 {
-    /// <summary>
-    /// Marks this subclass for XmlSerializer so it can be written and read back through the base
-    /// condition type.
-    /// </summary>
     [System.Xml.Serialization.XmlInclude(typeof(ConditionTimer))]
     public class ConditionTimer : ExeCondition
     {

@@ -142,7 +142,7 @@ namespace MMOEctypeEditor.Config
 
         public override void Alter(object[] objs)
         {
-            // The base fields are filled first, so the slots below keep their own 0-based indexes.
+            // base.Alter reads no slots, so this class's values start at index 0.
             base.Alter(objs);
             m_CharacterID = (int)objs[0];
             // "as" gives null rather than throwing when the item is not a string. A null content
@@ -153,8 +153,8 @@ namespace MMOEctypeEditor.Config
             m_AudioID = (int)objs[4];
             m_SpeakerType = (int)objs[5];
             m_Side = (int)objs[6];
-            // BIsStop and DialogType come last in the array even though the XML writes them last
-            // too. Keep this order in step with whoever builds objs.
+            // BIsStop and DialogType come last in the array, as they do in the XML. Keep this
+            // order in step with whoever builds objs.
             m_bIsStop = (bool)objs[7];
             // Raw copy. A 0 here is normalized only when read through DialogType.
             m_DialogType = (int)objs[8];
@@ -317,7 +317,7 @@ namespace MMOEctypeEditor.Config
         /// <param name="objs"></param>
         public override void Alter(object[] objs)
         {
-            // The base fields are read first. A wrong boxed type in any slot throws.
+            // A wrong boxed type in slot 0, 2 or 3 throws InvalidCastException.
             base.Alter(objs);
             m_ID = (int)objs[0];
             // A non-string gives null, and then Export and ToLua throw NullReferenceException on
@@ -1493,7 +1493,7 @@ namespace MMOEctypeEditor.Config
             m_ID = (int)objs[0];
             // BIsOpen is true only for ENTEROPEN. Every other Type gives false, and objs is not
             // consulted for it.
-            BIsOpen = (Type == EventType.ENTEROPEN ? 1 : 0) == 1 ? true : false;
+            BIsOpen = Type == EventType.ENTEROPEN;
         }
 
         /// <summary>

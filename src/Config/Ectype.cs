@@ -19,12 +19,10 @@ namespace MMOEctypeEditor.Config
         /// </summary>
         public Ectype()
         {
-            m_Layouts.Clear();
-
-            Layout entLayout = new Layout(0);
-            Layout EndLayout = new Layout(1);
-            m_Layouts.Add(entLayout);
-            m_Layouts.Add(EndLayout);
+            Layout enterLayout = new Layout(0);
+            Layout exitLayout = new Layout(1);
+            m_Layouts.Add(enterLayout);
+            m_Layouts.Add(exitLayout);
         }
         #region 属性
         /// <summary>
@@ -100,7 +98,6 @@ namespace MMOEctypeEditor.Config
         {
             get
             {
-                var r = m_EndRotation;
                 return m_EndRotation;
             }
             set

@@ -66,7 +66,7 @@ namespace MMOEctypeEditor.Config
 
         public virtual string Info()
         {
-            return Mappings.Instance.Conditions[type].ToString() + "\t";
+            return Mappings.Instance.Conditions[type] + "\t";
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace MMOEctypeEditor.Config
             {
                 // A null assignment becomes an empty list, so Export, Info and Write never meet a
                 // null list.
-                this.m_Conditions = ((value == null) ? new List<ExeCondition>() : ((IEnumerable<ExeCondition>)value).ToList<ExeCondition>());
+                this.m_Conditions = ((value == null) ? new List<ExeCondition>() : value.ToList());
             }
         }
 
@@ -87,11 +87,11 @@ namespace MMOEctypeEditor.Config
         {
             get
             {
-                return ((IEnumerable<ExeEvents>)this.m_Events.ToArray()).ToArray<ExeEvents>();
+                return this.m_Events.ToArray();
             }
             set
             {
-                this.m_Events = ((value == null) ? new List<ExeEvents>() : ((IEnumerable<ExeEvents>)value).ToList<ExeEvents>());
+                this.m_Events = ((value == null) ? new List<ExeEvents>() : value.ToList());
             }
         }
         public List<ExeCondition> m_Conditions = new List<ExeCondition>();
@@ -127,14 +127,14 @@ namespace MMOEctypeEditor.Config
         public void Export(StreamWriter sw)
         {
             sw.Write(this.m_Conditions.Count.ToString() + "\n");
-            foreach (ExeCondition current in this.m_Conditions)
+            foreach (ExeCondition condition in this.m_Conditions)
             {
-                current.Export(sw);
+                condition.Export(sw);
             }
             sw.Write(this.m_Events.Count.ToString() + "\n");
-            foreach (ExeEvents current2 in this.m_Events)
+            foreach (ExeEvents evt in this.m_Events)
             {
-                current2.Export(sw);
+                evt.Export(sw);
             }
         }
         public string Message()
@@ -147,21 +147,21 @@ namespace MMOEctypeEditor.Config
         /// </summary>
         public string Info()
         {
-            string text = "脚本执行条件:\n";
-            int num = 0;
-            foreach (ExeCondition current in this.m_Conditions)
+            string info = "脚本执行条件:\n";
+            int index = 0;
+            foreach (ExeCondition condition in this.m_Conditions)
             {
-                num++;
-                text = text + "\t" + num.ToString() + ". " + current.Info() + "\n";
+                index++;
+                info = info + "\t" + index.ToString() + ". " + condition.Info() + "\n";
             }
-            text += "\n\n脚本执行事件:\n";
-            num = 0;
-            foreach (ExeEvents current2 in this.m_Events)
+            info += "\n\n脚本执行事件:\n";
+            index = 0;
+            foreach (ExeEvents evt in this.m_Events)
             {
-                num++;
-                text = text + "\t" + num.ToString() + ". " + current2.Info() + "\n";
+                index++;
+                info = info + "\t" + index.ToString() + ". " + evt.Info() + "\n";
             }
-            return text;
+            return info;
         }
 
         /// <summary>
@@ -171,18 +171,18 @@ namespace MMOEctypeEditor.Config
         public void ToLua(StreamWriter sw, int tabCount)
         {
             sw.Write(LuaManager.Tabs(tabCount) + "conditions = {\n");
-            foreach (ExeCondition current in this.m_Conditions)
+            foreach (ExeCondition condition in this.m_Conditions)
             {
                 sw.Write(LuaManager.Tabs(tabCount + 1) + "{\n");
-                current.ToLua(sw, tabCount + 2);
+                condition.ToLua(sw, tabCount + 2);
                 sw.Write(LuaManager.Tabs(tabCount + 1) + "},\n");
             }
             sw.Write(LuaManager.Tabs(tabCount) + "},\n");
             sw.Write(LuaManager.Tabs(tabCount) + "events = {\n");
-            foreach (ExeEvents current2 in this.m_Events)
+            foreach (ExeEvents evt in this.m_Events)
             {
                 sw.Write(LuaManager.Tabs(tabCount + 1) + "{\n");
-                current2.ToLua(sw, tabCount + 2);
+                evt.ToLua(sw, tabCount + 2);
                 sw.Write(LuaManager.Tabs(tabCount + 1) + "},\n");
             }
             sw.Write(LuaManager.Tabs(tabCount) + "},\n");
@@ -190,12 +190,12 @@ namespace MMOEctypeEditor.Config
         public void Write(TextWriter tw)
         {
             tw.WriteLine("<conditions>");
-            foreach (ExeCondition current in this.m_Conditions)
+            foreach (ExeCondition condition in this.m_Conditions)
             {
                 // The type attribute is the runtime class name, so renaming a subclass changes the
                 // exported XML.
-                tw.WriteLine("<condition type = \"{0}\">", current.GetType().Name);
-                current.Write(tw);
+                tw.WriteLine("<condition type = \"{0}\">", condition.GetType().Name);
+                condition.Write(tw);
                 tw.WriteLine("</condition>");
             }
             tw.WriteLine("</conditions>");
@@ -205,10 +205,10 @@ namespace MMOEctypeEditor.Config
             tw.WriteLine("<isglobal>False</isglobal>");
             tw.WriteLine("<actionid>{0}</actionid>", Counter.ActionID);
             tw.WriteLine("<actions>");
-            foreach (ExeEvents current2 in this.m_Events)
+            foreach (ExeEvents evt in this.m_Events)
             {
-                tw.WriteLine("<item type = \"{0}\">", current2.GetType().Name);
-                current2.Write(tw);
+                tw.WriteLine("<item type = \"{0}\">", evt.GetType().Name);
+                evt.Write(tw);
                 tw.WriteLine("</item>");
             }
             tw.WriteLine("</actions>");

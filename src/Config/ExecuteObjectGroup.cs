@@ -10,7 +10,8 @@ namespace MMOEctypeEditor.Config
     public class ExecuteObjectGroup
     {
         /// <summary>
-        /// Stored and serialized, but not read by any method shown here.
+        /// Whether the group's triggers run in parallel. Layout passes it to Write as isParallel
+        /// and writes it to Lua as "parallel".
         /// </summary>
         private bool m_bConditionType;
         public ExecuteObject[] ExecuteObjects
@@ -22,7 +23,7 @@ namespace MMOEctypeEditor.Config
             set
             {
                 // A null assignment becomes an empty list, matching ExecuteObject's setters.
-                this.m_ExecuteObjects = ((value == null) ? new List<ExecuteObject>() : ((IEnumerable<ExecuteObject>)value).ToList<ExecuteObject>());
+                this.m_ExecuteObjects = ((value == null) ? new List<ExecuteObject>() : value.ToList());
             }
         }
         public bool BConditionType
@@ -62,19 +63,19 @@ namespace MMOEctypeEditor.Config
         public void Export(StreamWriter sw)
         {
             sw.Write(this.m_ExecuteObjects.Count.ToString() + "\n");
-            foreach (ExecuteObject current in this.m_ExecuteObjects)
+            foreach (ExecuteObject executeObject in this.m_ExecuteObjects)
             {
-                current.Export(sw);
+                executeObject.Export(sw);
             }
         }
 
         public void ToLua(StreamWriter sw, int tabCount)
         {
             sw.Write(LuaManager.Tabs(tabCount) + "executeObjects = {\n");
-            foreach (ExecuteObject current in this.m_ExecuteObjects)
+            foreach (ExecuteObject executeObject in this.m_ExecuteObjects)
             {
                 sw.Write(LuaManager.Tabs(tabCount + 1) + "{\n");
-                current.ToLua(sw, tabCount + 2);
+                executeObject.ToLua(sw, tabCount + 2);
                 sw.Write(LuaManager.Tabs(tabCount + 1) + "},\n");
             }
             sw.Write(LuaManager.Tabs(tabCount) + "},\n");
@@ -89,24 +90,24 @@ namespace MMOEctypeEditor.Config
         {
             if (isParallel)
             {
-                foreach (ExecuteObject current in this.m_ExecuteObjects)
+                foreach (ExecuteObject executeObject in this.m_ExecuteObjects)
                 {
                     tw.WriteLine("<item type=\"SwitchUntil\">");
                     tw.WriteLine("<isglobal>False</isglobal>");
                     tw.WriteLine("<actionid>{0}</actionid>", Counter.ActionID);
                     tw.WriteLine("<cases>");
                     tw.WriteLine("<item>");
-                    current.Write(tw);
+                    executeObject.Write(tw);
                     tw.WriteLine("</item>");
                     tw.WriteLine("</cases>");
                     tw.WriteLine("</item>");
                 }
                 return;
             }
-            foreach (ExecuteObject current2 in this.m_ExecuteObjects)
+            foreach (ExecuteObject executeObject in this.m_ExecuteObjects)
             {
                 tw.WriteLine("<item>");
-                current2.Write(tw);
+                executeObject.Write(tw);
                 tw.WriteLine("</item>");
             }
         }

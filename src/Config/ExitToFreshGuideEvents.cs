@@ -306,9 +306,9 @@ namespace MMOEctypeEditor.Config
            StringBuilder output = new StringBuilder();
            output.Append(base.Info());
            output.Append(string.Format("{0} missions:\n", missionKM.Count));
-           foreach (var mon in missionKM)
+           foreach (var mission in missionKM)
            {
-               output.Append(mon.Info());
+               output.Append(mission.Info());
            }
            return output.ToString();
        }
@@ -370,9 +370,9 @@ namespace MMOEctypeEditor.Config
            StringBuilder output = new StringBuilder();
            output.Append(base.Info());
            output.Append(string.Format("{0} missions:\n", missionCM.Count));
-           foreach (var mon in missionCM)
+           foreach (var mission in missionCM)
            {
-               output.Append(mon.Info());
+               output.Append(mission.Info());
            }
            return output.ToString();
        }

@@ -90,11 +90,10 @@ namespace MMOEctypeEditor.Config
                 }
                 else
                 {
-                    m_CompleteConditions = value.ToList<CompleteConditions>();
+                    m_CompleteConditions = value.ToList();
                 }
             }
-            // Returns a copy, so changes to the returned array do not reach the stored list. Use
-            // the Add and Remove methods instead.
+            // Returns a copy, so changes to the returned array do not reach the stored list.
             get
             {
                 return m_CompleteConditions.ToArray();
@@ -215,7 +214,7 @@ namespace MMOEctypeEditor.Config
                 }
                 else
                 {
-                    layoutIndex = value.ToList<int>();
+                    layoutIndex = value.ToList();
                 }
             }
         }
@@ -235,7 +234,7 @@ namespace MMOEctypeEditor.Config
                     {
                         value[i].AlterGlobal(true);
                     }
-                    suffixEvents = value.ToList<ExeEvents>();
+                    suffixEvents = value.ToList();
                 }
             }
         }
@@ -397,9 +396,7 @@ namespace MMOEctypeEditor.Config
             {
                 foreach (Passage area in m_Enters)
                 {
-                    // The format string has no placeholder, so the type name passed here never
-                    // reaches the output. Each item is written as a bare <item>.
-                    tw.WriteLine("<item>", area.GetType().Name);
+                    tw.WriteLine("<item>");
                     area.Write(tw);
                     tw.WriteLine("</item>");
                 }
@@ -412,7 +409,7 @@ namespace MMOEctypeEditor.Config
             {
                 foreach (Passage area in m_Exits)
                 {
-                    tw.WriteLine("<item>", area.GetType().Name);
+                    tw.WriteLine("<item>");
                     area.Write(tw);
                     tw.WriteLine("</item>");
                 }
@@ -465,10 +462,9 @@ namespace MMOEctypeEditor.Config
                 }
 
                 // 出口的开启
-                foreach (Area exit in m_Exits)
+                foreach (Passage exit in m_Exits)
                 {
-                    object[] param = new object[] { exit.PassageID };
-                    ExeEvents ee = ExeEvents.Create(EventType.EXITOPEN, true, param);
+                    ExeEvents ee = ExeEvents.Create(EventType.EXITOPEN, true, new object[] { exit.PassageID });
                     tw.WriteLine("<action type=\"{0}\">", ee.GetType().Name);
                     ee.Write(tw);
                     tw.WriteLine("</action>");
@@ -488,14 +484,14 @@ namespace MMOEctypeEditor.Config
             tw.WriteLine("</item>");
 
 
-            tw.WriteLine("<item type=\"{0}\">", "Sequence");
+            tw.WriteLine("<item type=\"Sequence\">");
             tw.WriteLine("<isglobal>False</isglobal>");
             tw.WriteLine("<actionid>{0}</actionid>", Counter.ActionID);
             tw.WriteLine("<actions>");
 
             foreach (ExecuteObjectGroup group in m_ExecuteObjectGroups)
             {
-                tw.WriteLine("<item type=\"{0}\">", "Parallel");
+                tw.WriteLine("<item type=\"Parallel\">");
                 tw.WriteLine("<isglobal>False</isglobal>");
                 tw.WriteLine("<actionid>{0}</actionid>", Counter.ActionID);
                 tw.WriteLine("<actions>");
@@ -515,7 +511,7 @@ namespace MMOEctypeEditor.Config
                 }
                 else
                 {
-                    tw.WriteLine("<item type=\"{0}\">", "SwitchUntil");
+                    tw.WriteLine("<item type=\"SwitchUntil\">");
                     tw.WriteLine("<isglobal>False</isglobal>");
                     tw.WriteLine("<actionid>{0}</actionid>", Counter.ActionID);
                     tw.WriteLine("<cases>");

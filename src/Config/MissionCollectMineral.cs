@@ -8,13 +8,9 @@ namespace MMOEctypeEditor.Config
     //副本采集成就辅助类
     public class MissionCollectMineral
     {
-        /// <summary>
-        /// Field names here are not used in output. Write emits mineralid, enviroment and count as
-        /// XML element names, so renaming these fields changes nothing there.
-        /// </summary>
         private int mineralid;
         private string enviroment;
-        private int cnt;
+        private int count;
 
         public int MineralID
         {
@@ -30,8 +26,8 @@ namespace MMOEctypeEditor.Config
 
         public int Count
         {
-            get { return this.cnt; }
-            set { this.cnt = value; }
+            get { return this.count; }
+            set { this.count = value; }
         }
 
         /// <summary>
@@ -39,7 +35,7 @@ namespace MMOEctypeEditor.Config
         /// several entries get one per line.
         /// </summary>
         public String Info(){
-            return String.Format("id = {0} ,enviroment = {1} ,count={2}\n", this.mineralid,this.enviroment,this.cnt);
+            return String.Format("id = {0} ,enviroment = {1} ,count={2}\n", this.mineralid,this.enviroment,this.count);
         }
 
         /// <summary>
@@ -53,7 +49,7 @@ namespace MMOEctypeEditor.Config
             tw.WriteLine("<!--环境变量-->");
             tw.WriteLine("<enviroment>{0}</enviroment>", enviroment);
             tw.WriteLine("<!--数量-->");
-            tw.WriteLine("<count>{0}</count>", cnt);
+            tw.WriteLine("<count>{0}</count>", count);
         }
     }
 }

@@ -11,27 +11,23 @@ public class MissionKillMonster{
         set { monsterid = value;}        
     }
 
-    /// <summary>
-    /// The spelling "enviroment" is also the exported element name, so renaming it changes the
-    /// output format.
-    /// </summary>
     string enviroment;
     public string Enviroment
     {
         get {return enviroment;}
         set {enviroment = value;}        
     }
-    int cnt;
+    int count;
     public int Count
     {
-        get {return cnt;}  
-        set {cnt = value;}
+        get {return count;}  
+        set {count = value;}
     }
     /// <summary>
     /// Ends with a newline, so KillMonster.Info puts each mission on its own line.
     /// </summary>
     public string Info(){
-        return string.Format("id = {0} ,enviroment = {1} ,count={2}\n",monsterid,enviroment,cnt);
+        return string.Format("id = {0} ,enviroment = {1} ,count={2}\n",monsterid,enviroment,count);
     }
     //xml
     public void Write(TextWriter tw)
@@ -41,7 +37,7 @@ public class MissionKillMonster{
 		tw.WriteLine("<!--环境变量-->");
 		tw.WriteLine ("<enviroment>{0}</enviroment>",enviroment);
 		tw.WriteLine("<!--数量-->");
-		tw.WriteLine ("<count>{0}</count>",cnt);      
+		tw.WriteLine ("<count>{0}</count>",count);      
     }
 }
 }

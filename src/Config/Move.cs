@@ -56,7 +56,7 @@ namespace MMOEctypeEditor.Config
             base.Export(sw);
             sw.Write(m_MonsterID.ToString() + "\n");
             sw.Write(m_PathID.ToString() + "\n");
-            // Depends on Rotation.ToString producing the single line the text format expects.
+            // Rotation.ToString writes x, y and z on three separate lines.
             sw.Write(m_Rotation.ToString() + "\n");
         }
 

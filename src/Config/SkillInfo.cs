@@ -30,8 +30,7 @@ namespace MMOEctypeEditor.Config
         }
 
         /// <summary>
-        /// This class has no parameterless constructor. XmlSerializer needs one to deserialize a
-        /// type, so this type can be written but not read back by it.
+        /// This class has no parameterless constructor, so XmlSerializer cannot handle it at all.
         /// </summary>
         public SkillInfo(int skillid, double weight)
         {
