@@ -15,7 +15,7 @@ namespace MMOEctypeEditor
         public ExecuteObjectGroup m_CurrentGroup = null;
         public ExecuteObject m_CurrentExecuteObject = null;
         /// <summary>
-        /// Keyed by TreeNode reference. RefreshListView builds new nodes each time, so both maps
+        /// Keyed by TreeNode reference. RefreshTreeView builds new nodes each time, so both maps
         /// are rebuilt with them.
         /// </summary>
         public Dictionary<TreeNode, ExecuteObjectGroup> m_GroupMapping = new Dictionary<TreeNode, ExecuteObjectGroup>();
@@ -33,7 +33,7 @@ namespace MMOEctypeEditor
         {
             this.parent = parent;
             this.m_CurrentLayout = layout;
-            RefreshListView();
+            RefreshTreeView();
             RefreshInfo();
         }
 
@@ -41,7 +41,7 @@ namespace MMOEctypeEditor
         /// One root per group and one child per execute object. The current group or execute
         /// object is selected again after the rebuild, so RefreshInfo still finds it.
         /// </summary>
-        public void RefreshListView()
+        public void RefreshTreeView()
         {
             ExecuteObjectGroup group = m_CurrentGroup;
             ExecuteObject eo = m_CurrentExecuteObject;
@@ -109,7 +109,7 @@ namespace MMOEctypeEditor
             m_CurrentLayout.AddExecuteObjectGroup(group);
             m_CurrentGroup = group;
             m_CurrentExecuteObject = null;
-            RefreshListView();
+            RefreshTreeView();
             RefreshInfo();
         }
 
@@ -120,7 +120,7 @@ namespace MMOEctypeEditor
             m_CurrentLayout.RemoveExecuteObjectGroup(m_CurrentGroup);
             m_CurrentGroup = null;
             m_CurrentExecuteObject = null;
-            RefreshListView();
+            RefreshTreeView();
             RefreshInfo();
         }
 
@@ -131,7 +131,7 @@ namespace MMOEctypeEditor
             ExecuteObject eo = new ExecuteObject();
             m_CurrentGroup.AddExecuteObject(eo);
             m_CurrentExecuteObject = eo;
-            RefreshListView();
+            RefreshTreeView();
             RefreshInfo();
         }
 
@@ -141,7 +141,7 @@ namespace MMOEctypeEditor
                 return;
             m_CurrentGroup.RemoveExecuteObject(m_CurrentExecuteObject);
             m_CurrentExecuteObject = null;
-            RefreshListView();
+            RefreshTreeView();
             RefreshInfo();
         }
 
@@ -156,7 +156,7 @@ namespace MMOEctypeEditor
             EditExecuteObjectDlg dlg = new EditExecuteObjectDlg();
             dlg.Init(this, m_CurrentExecuteObject);
             dlg.ShowDialog();
-            RefreshListView();
+            RefreshTreeView();
             RefreshInfo();
         }
 

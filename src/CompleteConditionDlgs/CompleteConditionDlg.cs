@@ -143,10 +143,10 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// </summary>
         public void RemoveNode(TreeNode node)
         {
-            var e = m_actionsMapping[node];
+            var ee = m_actionsMapping[node];
             actionsNode.Nodes.Remove(node);
             m_actionsMapping.Remove(node);
-            m_ExeEvent.Remove(e);
+            m_ExeEvent.Remove(ee);
             RefreshTreeView();
         }
 
@@ -388,7 +388,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                 case EventType.REMOVEDESCRIPTION:
                     {
                         object[] paramList = new object[] { };
-                        RemoveDescription des = ExeEvents.Create(EventType.REMOVEDESCRIPTION, true, paramList) as RemoveDescription;
+                        ExeEvents des = ExeEvents.Create(type, true, paramList);
                         AddEventNode(des);
                         break;
                     }

@@ -9,7 +9,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// è°ç¨å¯¹è¯æ¡
         /// </summary>
         public System.Windows.Forms.Form parent;
-        private int type;
+        private int dlgType;
         public System.ComponentModel.IContainer components;
 
         protected override void Dispose(bool disposing)
@@ -100,7 +100,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
             this.button_Commit.TabIndex = 6;
             this.button_Commit.Text = "确定";
             this.button_Commit.UseVisualStyleBackColor = true;
-            this.button_Commit.Click += new System.EventHandler(this.button1_Click);
+            this.button_Commit.Click += new System.EventHandler(this.button_Commit_Click);
             // 
             // button_Cancel
             // 

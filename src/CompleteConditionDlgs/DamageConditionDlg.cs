@@ -17,7 +17,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         public void Init(CompleteConditionDlg parent)
         {
             this.parent = parent;
-            type = 1;
+            dlgType = 1;
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         public void Init(ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions parent)
         {
             this.parent = parent;
-            type = 2;
+            dlgType = 2;
         }    
         #region
         /// <summary>
@@ -35,11 +35,11 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public void button1_Click(object sender,EventArgs e)
+        public void button_Commit_Click(object sender,EventArgs e)
         {
             // Empty or non-numeric text is refused before anything reaches the parent, and the
             // dialog stays open.
-            if (!int.TryParse(this.text_CharacterID.Text, out int npcID) || !double.TryParse(this.text_Value.Text, out double v))
+            if (!int.TryParse(this.text_CharacterID.Text, out int characterID) || !double.TryParse(this.text_Value.Text, out double value))
             {
                 MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -47,12 +47,12 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
             // Only the three listed labels map to their own sign; any other text, including the
             // fourth item or an empty box, becomes "!=".
             string optype = this.comboBox1.Text == "大于" ? ">" : this.comboBox1.Text == "等于" ? "=" : this.comboBox1.Text == "小于" ? "<" : "!=";
-            object[] list = new object[] { npcID, optype, v };
-            Config.CompleteConditions cc = Config.CompleteConditions.Create(Config.CompleteConditionType.DAMAGEVALUE, list);
-            // Init must run first: type stays 0 otherwise and falls to the DlgGuideConditions branch.
-            if (type == 1)
+            object[] parameters = new object[] { characterID, optype, value };
+            Config.CompleteConditions cc = Config.CompleteConditions.Create(Config.CompleteConditionType.DAMAGEVALUE, parameters);
+            // Init must run first: dlgType stays 0 otherwise and falls to the DlgGuideConditions branch.
+            if (dlgType == 1)
             {
-                (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
+                (this.parent as CompleteConditionDlg).AddConditionNode(cc);
             }
             else
             {

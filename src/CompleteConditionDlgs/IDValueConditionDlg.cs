@@ -16,7 +16,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
         public void Init(CompleteConditionDlg parent, Config.CompleteConditionType type)
         {
-            this.parent = (Form)parent;
+            this.parent = parent;
             this.type = type;
             dlgType = 1;
             // Only VARIATOR relabels the ID field; every other type keeps the designer text.
@@ -68,7 +68,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                         // one; any other value, including 0 before Init, takes the DlgGuideConditions path.
                         if (dlgType == 1)
                         {
-                            (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
+                            (this.parent as CompleteConditionDlg).AddConditionNode(cc);
                         }
                         else
                         {
@@ -85,7 +85,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
                         cc = Config.CompleteConditions.Create(type, list);
                         if (dlgType == 1)
                         {
-                            (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
+                            (this.parent as CompleteConditionDlg).AddConditionNode(cc);
                         }
                         else
                         {

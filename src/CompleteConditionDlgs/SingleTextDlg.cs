@@ -16,7 +16,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
         public void Init(CompleteConditionDlg parent, Config.CompleteConditionType type)
         {
-            this.parent = (Form)parent;
+            this.parent = parent;
             this.type = type;
             dlgType = 1;
             // Only SURVIVETIME and SPECIALSWITCH relabel the field; any other type keeps the
@@ -37,7 +37,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
         /// <param name="parent">è°ç¨å¯¹è¯æ¡</param>
         public void Init(ExecuteObjectDlgs.EventsDlgs.DlgGuideConditions parent, Config.CompleteConditionType type)
         {
-            this.parent = (Form)parent;
+            this.parent = parent;
             this.type = type;
             dlgType = 2;
             switch (type)
@@ -71,7 +71,7 @@ namespace MMOEctypeEditor.CompleteConditionDlgs
             // was skipped, routes to DlgGuideConditions.
             if (dlgType == 1)
             {
-                (this.parent as CompleteConditionDlg).AddConditionNode((Config.CompleteConditions)cc);
+                (this.parent as CompleteConditionDlg).AddConditionNode(cc);
             }
             else
             {

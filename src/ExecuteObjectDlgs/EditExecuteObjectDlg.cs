@@ -18,7 +18,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
         private List<ExeEvents> m_CurrentEvents;
         private List<ExeCondition> m_CurrentConditions;
         private TreeNode conditionRoot;
-        private TreeNode EventRoot;
+        private TreeNode eventRoot;
 
         public Button button1;
         public Button button2;
@@ -58,21 +58,21 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
             m_CurrentEvents = m_CurrentExecuteObject.m_Events;
                       
             conditionRoot = new TreeNode();
-            EventRoot = new TreeNode();
+            eventRoot = new TreeNode();
 
             conditionRoot.Text = "脚本执行条件";
             // Both roots use a 12pt font in the tree's font family, so they stand apart from the
             // child entries.
             conditionRoot.NodeFont = new Font(infoTree.Font.FontFamily, 12F);
-            EventRoot.Text = "脚本执行事件";
-            EventRoot.NodeFont = new Font(infoTree.Font.FontFamily, 12F);
+            eventRoot.Text = "脚本执行事件";
+            eventRoot.NodeFont = new Font(infoTree.Font.FontFamily, 12F);
             infoTree.Nodes.Add(conditionRoot);
-            infoTree.Nodes.Add(EventRoot);
+            infoTree.Nodes.Add(eventRoot);
 
             RefreshTreeView();
 
             conditionRoot.Expand();
-            EventRoot.Expand();
+            eventRoot.Expand();
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
         public void RefreshTreeView()
         {
             conditionRoot.Nodes.Clear();
-            EventRoot.Nodes.Clear();
+            eventRoot.Nodes.Clear();
 
             m_ConditionMapping.Clear();
             m_EventMapping.Clear();
@@ -93,7 +93,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 TreeNode node = new TreeNode();
                 node.Text = ee.Info();
                 m_EventMapping.Add(node, ee);
-                EventRoot.Nodes.Add(node);
+                eventRoot.Nodes.Add(node);
             }
 
 
@@ -136,7 +136,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
 
             node.Text = ee.Info();
             m_EventMapping.Add(node, ee);
-            EventRoot.Nodes.Add(node);
+            eventRoot.Nodes.Add(node);
             this.Refresh();
         }
 
@@ -154,7 +154,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 {
                     m_CurrentExecuteObject.RemoveEvent(ee);
                     m_EventMapping.Remove(pair.Key);
-                    EventRoot.Nodes.Remove(pair.Key);
+                    eventRoot.Nodes.Remove(pair.Key);
                     break;
                 }
             }
@@ -181,7 +181,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 ExeEvents ee = m_EventMapping[selectedNode];
                 m_CurrentExecuteObject.RemoveEvent(ee);
                 m_EventMapping.Remove(selectedNode);
-                EventRoot.Nodes.Remove(selectedNode);
+                eventRoot.Nodes.Remove(selectedNode);
             }            
             this.Refresh();
         }
@@ -196,7 +196,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 return;
             TreeNode selectedNode = infoTree.SelectedNode;
 
-            if (selectedNode == conditionRoot || selectedNode == EventRoot)
+            if (selectedNode == conditionRoot || selectedNode == eventRoot)
                 return;
 
             RemoveNode();
@@ -214,7 +214,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
                 infoTree.SelectedNode = infoTree.GetNodeAt(e.Location);
             if (infoTree.SelectedNode == null)
                 return;
-            if (infoTree.SelectedNode == conditionRoot || infoTree.SelectedNode == EventRoot)
+            if (infoTree.SelectedNode == conditionRoot || infoTree.SelectedNode == eventRoot)
                 return;
             if (e.Button == MouseButtons.Right)
             {
@@ -227,7 +227,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
         /// </summary>
         public void button4_Click(object sender, EventArgs e)
         {
-            parent.RefreshListView();
+            parent.RefreshTreeView();
             parent.RefreshInfo();
             this.Close();
         }
@@ -237,31 +237,31 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
             // The combo's item order must match the ExeConditionsType values, because
             // SelectedIndex is cast straight to the enum. With nothing selected the index is -1
             // and is cast as it is, so it reaches a branch only if some enum value equals -1.
-            ExeConditionsType t = (ExeConditionsType)combo_ConditionType.SelectedIndex;
-            if (t == ExeConditionsType.TIMER || t == ExeConditionsType.CONTROLLER)
+            ExeConditionsType conditionType = (ExeConditionsType)combo_ConditionType.SelectedIndex;
+            if (conditionType == ExeConditionsType.TIMER || conditionType == ExeConditionsType.CONTROLLER)
             {
                 IDDlg dlg = new IDDlg();
-                dlg.Init(this, t);
+                dlg.Init(this, conditionType);
                 dlg.ShowDialog();
             }
-            else if (t == ExeConditionsType.HPPERCENT || t == ExeConditionsType.CHECKVARIABLE)
+            else if (conditionType == ExeConditionsType.HPPERCENT || conditionType == ExeConditionsType.CHECKVARIABLE)
             {
                 VariableDlg dlg = new VariableDlg();
-                dlg.Init(this, t);
+                dlg.Init(this, conditionType);
                 dlg.ShowDialog();
             }
-            else if (t == ExeConditionsType.PLAYERMOVE)
+            else if (conditionType == ExeConditionsType.PLAYERMOVE)
             {
                 MoveDlg dlg = new MoveDlg();
                 dlg.Init(this);
                 dlg.ShowDialog();
             }
-            else if (t == ExeConditionsType.LAYOUTCOMPLETEDEXECUTION)
+            else if (conditionType == ExeConditionsType.LAYOUTCOMPLETEDEXECUTION)
             {
                 // This condition's only argument is the layout ID of the parent's current layout,
                 // so Init must have set parent before this button is used.
                 object[] args = new object[1] { parent.m_CurrentLayout.LayoutID };
-                ExeCondition ec = ExeCondition.Create(t, args);
+                ExeCondition ec = ExeCondition.Create(conditionType, args);
                 AddConditionNode(ec);
             }
 
@@ -435,9 +435,9 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
         /// <summary>
         /// The entry type is matched by whether the node text contains the mapped action name, not
         /// through its model object. Only ALTERGUIDE and KILLMONSTER open on double-click. A text
-        /// containing both names opens only the first, as editing rebuilds the tree and its selection.
+        /// containing both names opens only the ALTERGUIDE editor, because the checks are if/else-if.
         /// </summary>
-        public void MouseDoubleClick(object sender, EventArgs e)
+        public void DoubleClickOnInfoTree(object sender, EventArgs e)
         {
             if (infoTree.SelectedNode == null)
                 return;
@@ -466,7 +466,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
         {
             TreeNode selectedNode = infoTree.SelectedNode;
 
-            if (selectedNode == conditionRoot || selectedNode == EventRoot)
+            if (selectedNode == conditionRoot || selectedNode == eventRoot)
                 return;
 
             // The existing event is passed to each dialog so it can edit that event instead of
@@ -664,7 +664,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs
             this.infoTree.Name = "infoTree";
             this.infoTree.Size = new Size(306, 551);
             this.infoTree.TabIndex = 5;
-            this.infoTree.DoubleClick += new EventHandler(this.MouseDoubleClick);
+            this.infoTree.DoubleClick += new EventHandler(this.DoubleClickOnInfoTree);
             this.infoTree.MouseClick += new MouseEventHandler(this.MouseClickOnInfoTree);
 
             this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] {

@@ -56,9 +56,9 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 		}
 		/// <summary>
 		/// TIMER labels the box as timer ID, and every other type as controller ID. When editing,
-		/// cc must be a ConditionTimer for TIMER and a Controller otherwise.
+		/// ec must be a ConditionTimer for TIMER and a Controller otherwise.
 		/// </summary>
-		public void Init(EditExecuteObjectDlg parent, ExeConditionsType type, ExeCondition cc = null)
+		public void Init(EditExecuteObjectDlg parent, ExeConditionsType type, ExeCondition ec = null)
 		{
 			this.parent = parent;
 			this.type = type;
@@ -70,20 +70,20 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 			{
 				this.label1.Text = "控制器ID";
 			}
-			if (cc == null)
+			if (ec == null)
 			{
 				this.isNew = true;
 				return;
 			}
 			this.isNew = false;
-			this.curr = cc;
+			this.curr = ec;
 			if (type == ExeConditionsType.TIMER)
 			{
-				ConditionTimer conditionTimer = cc as ConditionTimer;
+				ConditionTimer conditionTimer = ec as ConditionTimer;
 				this.textBox1.Text = conditionTimer.ID.ToString();
 				return;
 			}
-			Controller controller = cc as Controller;
+			Controller controller = ec as Controller;
 			this.textBox1.Text = controller.ID.ToString();
 		}
 		/// <summary>
@@ -97,18 +97,18 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 				MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			object[] array = new object[]
+			object[] parameters = new object[]
 			{
 				id
 			};
 			if (this.isNew)
 			{
-				ExeCondition cc = ExeCondition.Create(this.type, array);
+				ExeCondition cc = ExeCondition.Create(this.type, parameters);
 				this.parent.AddConditionNode(cc);
 			}
 			else
 			{
-				this.curr.Alter(array);
+				this.curr.Alter(parameters);
 			}
 			base.Close();
 		}

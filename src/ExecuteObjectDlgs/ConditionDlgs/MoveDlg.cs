@@ -144,12 +144,12 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 				MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			Vector2 vector = new Vector2(x1, y1);
-			Vector2 vector2 = new Vector2(x2, y2);
+			Vector2 minPoint = new Vector2(x1, y1);
+			Vector2 maxPoint = new Vector2(x2, y2);
 			object[] parameters = new object[]
 			{
-				vector, 
-				vector2
+				minPoint, 
+				maxPoint
 			};
 			if (this.isNew)
 			{

@@ -123,10 +123,10 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 			string op;
 			if (type == ExeConditionsType.HPPERCENT)
 			{
-				HPPercent hPPercent = ec as HPPercent;
-				this.text_ID.Text = hPPercent.MonsterID.ToString();
-				this.text_Value.Text = hPPercent.Percent.ToString();
-				op = hPPercent.Operator;
+				HPPercent hpPercent = ec as HPPercent;
+				this.text_ID.Text = hpPercent.MonsterID.ToString();
+				this.text_Value.Text = hpPercent.Percent.ToString();
+				op = hpPercent.Operator;
 			}
 			else
 			{
@@ -181,7 +181,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 		public void button1_Click(object sender, EventArgs e)
 		{
 			int selectedIndex = this.combo_op.SelectedIndex;
-			object[] array = new object[0];
+			object[] parameters;
 			ExeCondition cc;
 			// HPPERCENT parameters are typed int, string, double. Other types keep the ID and the
 			// value as raw text. Bad numbers are refused before anything is added or altered.
@@ -192,25 +192,23 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 					MessageBox.Show("请输入数字！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
 				}
-				object[] parameters = new object[]
+				parameters = new object[]
 				{
 					monsterID,
 					this.GetOperator(selectedIndex),
 					percent
 				};
-				array = parameters;
 				cc = ExeCondition.Create(this.type, parameters);
 			}
 			else
 			{
-				object[] parameters2 = new object[]
+				parameters = new object[]
 				{
 					this.text_ID.Text,
 					this.GetOperator(selectedIndex),
 					this.text_Value.Text
 				};
-				array = parameters2;
-				cc = ExeCondition.Create(this.type, parameters2);
+				cc = ExeCondition.Create(this.type, parameters);
 			}
 			// A new condition is added as cc. An edit passes the same parameter array to Alter on
 			// the existing condition.
@@ -220,7 +218,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.ConditionDlgs
 			}
 			else
 			{
-				this.curr.Alter(array);
+				this.curr.Alter(parameters);
 			}
 			base.Close();
 		}
