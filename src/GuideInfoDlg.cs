@@ -26,8 +26,8 @@ namespace MMOEctypeEditor
         /// </summary>
         public void button_Commit_Click(object sender, EventArgs e)
         {
-            object[] list = new object[] { Convert.ToInt32(text_ID.Text), text_Text.Text };
-            CompleteConditions cc = CompleteConditions.Create(CompleteConditionType.GUIDETEXT, list);
+            object[] objs = new object[] { Convert.ToInt32(text_ID.Text), text_Text.Text };
+            CompleteConditions cc = CompleteConditions.Create(CompleteConditionType.GUIDETEXT, objs);
             parent.AddItem(cc);
             this.Close();
         }

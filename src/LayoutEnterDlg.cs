@@ -87,7 +87,7 @@ namespace MMOEctypeEditor
             m_Mapping.Add(index, area);
         }
 
-        public void button2_Click(object sender, EventArgs e)
+        public void Insert_Click(object sender, EventArgs e)
         {
             using (AreaDlg dlg = new AreaDlg())
             {
@@ -178,7 +178,7 @@ namespace MMOEctypeEditor
             this.Insert.TabIndex = 6;
             this.Insert.Text = "插入";
             this.Insert.UseVisualStyleBackColor = true;
-            this.Insert.Click += new System.EventHandler(this.button2_Click);
+            this.Insert.Click += new System.EventHandler(this.Insert_Click);
             // 
             // Delete
             // 

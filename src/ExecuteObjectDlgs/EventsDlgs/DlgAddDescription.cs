@@ -74,18 +74,18 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 		}
 		public void button_commit_Click(object sender, EventArgs e)
 		{
-			object[] array = new object[]
+			object[] objs = new object[]
 			{
 				this.text_Content.Text
 			};
 			if (this.isCreate)
 			{
-				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, array);
+				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, objs);
 				this.parent.AddEventNode(ee);
 			}
 			else
 			{
-				this.curr.Alter(array);
+				this.curr.Alter(objs);
 				this.parent.RefreshTreeView();
 			}
 			base.Close();

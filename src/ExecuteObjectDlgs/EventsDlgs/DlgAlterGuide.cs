@@ -181,7 +181,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 		public void button_commit_Click(object sender, EventArgs e)
 		{
 			Vector2 target = new Vector2(Convert.ToDouble(this.text_X.Text), Convert.ToDouble(this.text_Y.Text));
-			object[] array = new object[]
+			object[] objs = new object[]
 			{
 				this.text_Content.Text,
 				new List<string>(this.m_Params),
@@ -190,12 +190,12 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			};
 			if (this.isCreate)
 			{
-				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, array);
+				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, objs);
 				this.parent.AddEventNode(ee);
 			}
 			else
 			{
-				this.curr.Alter(array);
+				this.curr.Alter(objs);
 				this.parent.RefreshTreeView();
 			}
 			base.Close();

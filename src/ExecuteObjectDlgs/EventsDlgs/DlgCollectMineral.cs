@@ -133,8 +133,8 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.Close();
 		}
 		/// <summary>
-		/// The event's row was made from Info() while the list was empty, so the parent's tree is
-		/// rebuilt however the dialog is closed.
+		/// The rows under the event are built from Info(), which changes as entries are added or
+		/// removed here, so the parent's tree is rebuilt however the dialog is closed.
 		/// </summary>
 		public void DlgCollectMineral_FormClosed(object sender, FormClosedEventArgs e)
 		{

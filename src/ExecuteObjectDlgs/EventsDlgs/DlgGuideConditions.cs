@@ -119,9 +119,9 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
             }
             else if (type == CompleteConditionType.GUIDETEXT)
             {
-                var singleTextDlg = new GuideInfoDlg();
-                singleTextDlg.Init(this);
-                dlg = singleTextDlg;
+                var guideInfoDlg = new GuideInfoDlg();
+                guideInfoDlg.Init(this);
+                dlg = guideInfoDlg;
             }
             else
             {

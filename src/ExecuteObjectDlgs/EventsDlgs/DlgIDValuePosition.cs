@@ -18,8 +18,8 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			this.label4 = new Label();
 			this.textBox1 = new TextBox();
 			this.textBox2 = new TextBox();
-			this.X = new TextBox();
-			this.Y = new TextBox();
+			this.text_X = new TextBox();
+			this.text_Y = new TextBox();
 			this.button_commit = new Button();
 			this.button_cancel = new Button();
 			this.SuspendLayout();
@@ -46,19 +46,19 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			this.label3.Name = "label3";
 			this.label3.TabIndex = 4;
 			this.label3.Text = "位置X";
-			this.X.Location = new Point(96, 97);
-			this.X.Name = "X";
-			this.X.Size = new Size(136, 21);
-			this.X.TabIndex = 5;
+			this.text_X.Location = new Point(96, 97);
+			this.text_X.Name = "text_X";
+			this.text_X.Size = new Size(136, 21);
+			this.text_X.TabIndex = 5;
 			this.label4.AutoSize = true;
 			this.label4.Location = new Point(21, 133);
 			this.label4.Name = "label4";
 			this.label4.TabIndex = 6;
 			this.label4.Text = "位置Y";
-			this.Y.Location = new Point(96, 130);
-			this.Y.Name = "Y";
-			this.Y.Size = new Size(136, 21);
-			this.Y.TabIndex = 7;
+			this.text_Y.Location = new Point(96, 130);
+			this.text_Y.Name = "text_Y";
+			this.text_Y.Size = new Size(136, 21);
+			this.text_Y.TabIndex = 7;
 			this.button_commit.Location = new Point(23, 177);
 			this.button_commit.Name = "button_commit";
 			this.button_commit.Size = new Size(75, 23);
@@ -78,9 +78,9 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			base.ClientSize = new Size(271, 217);
 			base.Controls.Add(this.button_cancel);
 			base.Controls.Add(this.button_commit);
-			base.Controls.Add(this.Y);
+			base.Controls.Add(this.text_Y);
 			base.Controls.Add(this.label4);
-			base.Controls.Add(this.X);
+			base.Controls.Add(this.text_X);
 			base.Controls.Add(this.label3);
 			base.Controls.Add(this.textBox2);
 			base.Controls.Add(this.label2);
@@ -132,8 +132,8 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 				this.textBox2.Text = callMineral.Time.ToString();
 				position = callMineral.Position;
 			}
-			this.X.Text = position.x.ToString();
-			this.Y.Text = position.y.ToString();
+			this.text_X.Text = position.x.ToString();
+			this.text_Y.Text = position.y.ToString();
 		}
 		public void button_commit_Click(object sender, EventArgs e)
 		{
@@ -141,7 +141,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			{
 				Convert.ToInt32(this.textBox1.Text),
 				Convert.ToInt32(this.textBox2.Text),
-				new Vector2(Convert.ToDouble(this.X.Text), Convert.ToDouble(this.Y.Text))
+				new Vector2(Convert.ToDouble(this.text_X.Text), Convert.ToDouble(this.text_Y.Text))
 			};
 			if (this.isCreate)
 			{
@@ -165,8 +165,8 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 		public Label label4;
 		public TextBox textBox1;
 		public TextBox textBox2;
-		public TextBox X;
-		public TextBox Y;
+		public TextBox text_X;
+		public TextBox text_Y;
 		public Button button_commit;
 		public Button button_cancel;
 		public INodeOperations parent;

@@ -117,19 +117,19 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 		public void button_commit_Click(object sender, EventArgs e)
 		{
 			Vector2 position = new Vector2(Convert.ToDouble(this.text_X.Text), Convert.ToDouble(this.text_Y.Text));
-			object[] array = new object[]
+			object[] objs = new object[]
 			{
 				position,
 				Convert.ToDouble(this.text_Rotation.Text)
 			};
 			if (this.isCreate)
 			{
-				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, array);
+				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, objs);
 				this.parent.AddEventNode(ee);
 			}
 			else
 			{
-				this.curr.Alter(array);
+				this.curr.Alter(objs);
 				this.parent.RefreshTreeView();
 			}
 			base.Close();

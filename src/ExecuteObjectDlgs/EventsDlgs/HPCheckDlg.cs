@@ -142,13 +142,13 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 				return;
 			}
 			this.curr = ee;
-			HPCheck hPCheck = ee as HPCheck;
-			this.text_ID.Text = hPCheck.Id.ToString();
-			this.combo_op.SelectedIndex = LuaManager.optoi[hPCheck.Op];
-			this.text_Percent.Text = hPCheck.Percent.ToString();
-			this.checkBox_SlowMotion.Checked = hPCheck.BSlowMotion;
-			this.text_MotionID.Text = hPCheck.SSlowMotionID;
-			this.checkBox_AutoFight.Checked = hPCheck.BAutoFight;
+			HPCheck hpCheck = ee as HPCheck;
+			this.text_ID.Text = hpCheck.Id.ToString();
+			this.combo_op.SelectedIndex = LuaManager.optoi[hpCheck.Op];
+			this.text_Percent.Text = hpCheck.Percent.ToString();
+			this.checkBox_SlowMotion.Checked = hpCheck.BSlowMotion;
+			this.text_MotionID.Text = hpCheck.SSlowMotionID;
+			this.checkBox_AutoFight.Checked = hpCheck.BAutoFight;
 		}
 		/// <summary>
 		/// The op is taken from LuaManager.itoop, so it is always a key of op_mapping, which
@@ -156,7 +156,7 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 		/// </summary>
 		public void button_commit_Click(object sender, EventArgs e)
 		{
-			object[] array = new object[]
+			object[] objs = new object[]
 			{
 				Convert.ToInt32(this.text_ID.Text),
 				LuaManager.itoop[this.combo_op.SelectedIndex],
@@ -167,12 +167,12 @@ namespace MMOEctypeEditor.ExecuteObjectDlgs.EventsDlgs
 			};
 			if (this.isCreate)
 			{
-				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, array);
+				ExeEvents ee = ExeEvents.Create(this.type, this.isGlobal, objs);
 				this.parent.AddEventNode(ee);
 			}
 			else
 			{
-				this.curr.Alter(array);
+				this.curr.Alter(objs);
 				this.parent.RefreshTreeView();
 			}
 			base.Close();
