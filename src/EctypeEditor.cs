@@ -45,7 +45,7 @@ namespace MMOEctypeEditor
         public TreeNode m_RootTreeNode = null;
         public List<LayoutLine> m_LayoutLines = new List<LayoutLine>();
         public LayoutLine m_CurrentLayoutLine = null;
-        public bool m_bDraging = false;
+        public bool m_bDragging = false;
         public bool m_GridViewValidate = false;
         public bool m_bNotManual = false;
         public Dictionary<ToolStripMenuItem, LayoutLine> m_RemoveLines = new Dictionary<ToolStripMenuItem, LayoutLine>();
@@ -421,7 +421,7 @@ namespace MMOEctypeEditor
         {
             if (e.Button == MouseButtons.Left)
             {
-                m_bDraging = false;
+                m_bDragging = false;
                 m_IsDown = false;
 
                 // Release marks the layout as edited and stores the button's top-left corner as the
